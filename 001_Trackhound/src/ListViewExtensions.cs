@@ -1,0 +1,124 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace Trackhound
+{
+   public class ListViewExtensions
+   {
+      public static void AddItem(ListView listView,
+                                 string entry,
+                                 int imageIndex,
+                                 bool checkedValue)
+      {
+         // The entry text is also the item key, so empty or duplicate entries are skipped without
+         // notice.
+         if (!string.IsNullOrEmpty(entry) && !listView.Items.ContainsKey(entry))
+         {
+            ListViewItem item = new ListViewItem(new string[] { entry });
+            item.Name = entry;
+            item.ImageIndex = imageIndex;
+            item.Checked = checkedValue;
+            item = listView.Items.Add(item);
+            listView.Refresh();
+            item = null;
+         }
+      }
+
+      public static void AddItem2(ListView listView,
+                                  string entry,
+                                  string tagValue,
+                                  int imageIndex,
+                                  bool checkedValue)
+      {
+         if (!string.IsNullOrEmpty(entry) && !listView.Items.ContainsKey(entry))
+         {
+            ListViewItem item = new ListViewItem(new string[] { entry });
+            item.Name = entry;
+            item.Tag = tagValue;
+            item.ImageIndex = imageIndex;
+            item.Checked = checkedValue;
+            item = listView.Items.Add(item);
+            listView.Refresh();
+            item = null;
+         }
+      }
+
+      public static void SelectAllItems(ListView listView,
+                                        bool checkState)
+      {
+         if (listView.Items.Count > 0)
+         {
+            // The check states are set only when the list shows checkboxes, but the list is
+            // refreshed either way.
+            if (listView.CheckBoxes)
+            {
+               foreach (ListViewItem item in listView.Items)
+               {
+                  item.Checked = checkState;
+               }
+            }
+            listView.Refresh();
+         }
+      }
+
+      public static void RemoveSelectedItems(ListView listView)
+      {
+         if (listView.Items.Count > 0)
+         {
+            if (listView.SelectedItems.Count > 0)
+            {
+               // Removal goes straight through SelectedItems while that collection is being
+               // enumerated.
+               foreach (ListViewItem item in listView.SelectedItems)
+               {
+                  item.Remove();
+               }
+               listView.Refresh();
+            }
+         }
+      }
+
+      public static void RemoveItemByKey(ListView listView,
+                                         string keyName)
+      {
+         if (!string.IsNullOrEmpty(keyName) && listView.Items.Count > 0)
+         {
+            if (listView.Items.ContainsKey(keyName))
+            {
+               listView.Items.RemoveByKey(keyName);
+               listView.Refresh();
+            }
+         }
+      }
+
+      /// <summary>
+      /// The target gets clones appended to what it already holds; it is not cleared first.
+      /// </summary>
+      public static void CreateClone(ListView sourceListView,
+                                     ref ListView targetListView)
+      {
+         foreach (ListViewItem item in sourceListView.Items)
+         {
+            targetListView.Items.Add((ListViewItem)item.Clone());
+         }
+      }
+
+      public static int GetSelectedListColumn(ListView listView)
+      {
+         int column =0;
+         Point pt = listView.PointToClient(Control.MousePosition);
+         ListViewHitTestInfo hitTestInfo = listView.HitTest(pt);
+         if(hitTestInfo.Item != null)
+         {
+            if (hitTestInfo.Item.SubItems != null)
+            {
+               // Gives -1 when the pointer is beyond the last subitem, and 0 when no item is under
+               // the mouse.
+               column = hitTestInfo.Item.SubItems.IndexOf(hitTestInfo.SubItem);
+            }
+         }
+
+         return column;
+      }
+   }
+}
