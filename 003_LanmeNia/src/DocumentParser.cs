@@ -66,7 +66,7 @@ namespace LanmeNia
                     di.CreationDate = creationDate.HasValue ? creationDate.Value.DateTime : DateTime.MinValue;
                     var modificationDate = pdfDoc.Information.GetModifiedDateTimeOffset();
                     di.ModificationDate = modificationDate.HasValue ? modificationDate.Value.DateTime : DateTime.MinValue;
-                    di.Version = pdfDoc.Version;
+                    di.Version = (decimal)pdfDoc.Version;
                     di.IsEncrypted = pdfDoc.IsEncrypted;
                 }
             }
