@@ -170,14 +170,14 @@ namespace Trackhound
 
          switch (fileType)
          {
-            case FileType.TAB:
+            case FileType.Textfile:
             {
                // Tab files use no quoting, so tabs inside values are replaced instead of escaped.
                dataDelimiter = "";
                columnDelimiter = "\t";
                break;
             }
-            case FileType.CSV:
+            case FileType.Csvfile:
             {
                dataDelimiter = "\"";
                columnDelimiter = ";";
@@ -246,12 +246,12 @@ namespace Trackhound
                               data = CommonFunctions.ReplaceLineBreaksInText(data, "_");
                               switch (fileType)
                               {
-                                 case FileType.TAB:
+                                 case FileType.Textfile:
                                  {
                                     data = data.Replace(columnDelimiter, "_");
                                     break;
                                  }
-                                 case FileType.CSV:
+                                 case FileType.Csvfile:
                                  {
                                     // CSV doubles embedded quotes, e.g. a"b becomes "a""b".
                                     data = data.Replace(dataDelimiter, dataDelimiter + dataDelimiter);
@@ -468,7 +468,7 @@ namespace Trackhound
 
          switch (fileType)
          {
-            case FileType.MDB:
+            case FileType.DatabaseAccessFile:
             {
                //Connection string for MDB files
                dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
@@ -479,7 +479,7 @@ namespace Trackhound
                                               fileName);
                break;
             }
-            case FileType.ACCDB:
+            case FileType.DatabaseAccessFileX:
             {
                //Connection string for ACCDB files
                dataSourceName = string.Format("Provider=Microsoft.ACE.OLEDB.12.0; " +
@@ -488,7 +488,7 @@ namespace Trackhound
                                               fileName);
                break;
             }
-            case FileType.XLS:
+            case FileType.Spreadsheet:
             {
                //Connection string for XLS files
                dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
@@ -497,7 +497,7 @@ namespace Trackhound
                                               fileName);
                break;
             }
-            case FileType.XLSX:
+            case FileType.SpreadsheetOpenXml:
             {
                //Connection string for XLSX files
                dataSourceName = string.Format("Provider=Microsoft.ACE.OLEDB.12.0; " +
@@ -506,7 +506,7 @@ namespace Trackhound
                                               fileName);
                break;
             }
-            case FileType.DBF:
+            case FileType.DatabasedBase:
             {
                //Connection string for dBASE files
                dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
@@ -515,7 +515,7 @@ namespace Trackhound
                                               Path.GetDirectoryName(fileName));
                break;
             }
-            case FileType.TAB:
+            case FileType.Textfile:
             {
                //Connection string for TXT files (tab separated files).
                dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;" +

@@ -3,9 +3,9 @@ using System.Drawing;
 
 namespace Trackhound
 {
-   public class ListViewExtensions
+   public static class ListViewExtensions
    {
-      public static void AddItem(ListView listView,
+      public static void AddItem(this ListView listView,
                                  string entry,
                                  int imageIndex,
                                  bool checkedValue)
@@ -24,7 +24,7 @@ namespace Trackhound
          }
       }
 
-      public static void AddItem2(ListView listView,
+      public static void AddItem2(this ListView listView,
                                   string entry,
                                   string tagValue,
                                   int imageIndex,
@@ -43,7 +43,7 @@ namespace Trackhound
          }
       }
 
-      public static void SelectAllItems(ListView listView,
+      public static void SelectAllItems(this ListView listView,
                                         bool checkState)
       {
          if (listView.Items.Count > 0)
@@ -61,7 +61,7 @@ namespace Trackhound
          }
       }
 
-      public static void RemoveSelectedItems(ListView listView)
+      public static void RemoveSelectedItems(this ListView listView)
       {
          if (listView.Items.Count > 0)
          {
@@ -78,7 +78,7 @@ namespace Trackhound
          }
       }
 
-      public static void RemoveItemByKey(ListView listView,
+      public static void RemoveItemByKey(this ListView listView,
                                          string keyName)
       {
          if (!string.IsNullOrEmpty(keyName) && listView.Items.Count > 0)
@@ -94,7 +94,7 @@ namespace Trackhound
       /// <summary>
       /// The target gets clones appended to what it already holds; it is not cleared first.
       /// </summary>
-      public static void CreateClone(ListView sourceListView,
+      public static void CreateClone(this ListView sourceListView,
                                      ref ListView targetListView)
       {
          foreach (ListViewItem item in sourceListView.Items)
@@ -103,7 +103,7 @@ namespace Trackhound
          }
       }
 
-      public static int GetSelectedListColumn(ListView listView)
+      public static int GetSelectedListColumn(this ListView listView)
       {
          int column =0;
          Point pt = listView.PointToClient(Control.MousePosition);

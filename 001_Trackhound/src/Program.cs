@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 using CydeTro;
 
 namespace Trackhound

@@ -449,7 +449,7 @@ namespace Trackhound
                     // The combo index is cast straight to a period value, so the order of the
                     // entries in the date list must match the order of the DateTimePeriods values.
                     CommonFunctions.DateTimePeriods selectedPeriod = (CommonFunctions.DateTimePeriods)this.cmbLimitationDateTime.SelectedIndex;
-                    CommonFunctions.GetDateTimePeriodValue(selectedPeriod, ref dateTimeLimitationStartValue, ref dateTimeLimitationEndValue);
+                    CommonFunctions.GetDateTimePeriodValue(selectedPeriod, out dateTimeLimitationStartValue, out dateTimeLimitationEndValue);
 
                     SearchConfiguration.DateTimeLimitationStartValue = dateTimeLimitationStartValue;
                     SearchConfiguration.DateTimeLimitationEndValue = dateTimeLimitationEndValue;
@@ -995,7 +995,7 @@ namespace Trackhound
                             case FileType.EmailActiveContactInFolder:
                             case FileType.EmailActiveMessageInFolder:
                             case FileType.EmailActiveTaskInFolder:
-                            case FileType.EmailMessage:
+                            case FileType.MailItem:
                             case FileType.EmailIconInFolder:
                             case FileType.EmailShortcutInFolder:
                             case FileType.EmailSharingInFolder:
@@ -1067,7 +1067,7 @@ namespace Trackhound
                             case FileType.EmailActiveContactInFolder:
                             case FileType.EmailActiveMessageInFolder:
                             case FileType.EmailActiveTaskInFolder:
-                            case FileType.EmailMessage:
+                            case FileType.MailItem:
                                 MelteVan.Common.SearchContentInArchiveFile(ref foundItem);
                                 break;
                         }

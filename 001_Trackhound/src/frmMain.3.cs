@@ -4,12 +4,8 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 
 using System.Windows.Forms;
-using Common = WelneVex.Common;
-using Constants = WelneVex.Constants;
-using Controls = WelneVex.Controls;
 using CydeTro;
 using MelteVan;
-using RegistryHive = WelneVex.Common.RegistryHive;
 
 namespace Trackhound
 {
@@ -44,7 +40,7 @@ namespace Trackhound
             if ((fileItem.ParentObject == null) == false)
             {
                 // Determine the parent item's type
-                itemType = fileItem.ParentObject.Class;
+                itemType = ((dynamic)fileItem.ParentObject).Class;
 
                 switch (itemType)
                 {

@@ -82,11 +82,11 @@ namespace Trackhound
                         case FileType.OfficeOpenXmlFlatXml:
                         case FileType.OfficeOpenXml:
                         case FileType.OfficeXml:
-                        case FileType.Zip:
-                        case FileType.JarArchive:
+                        case FileType.ZipArchiveFile:
+                        case FileType.JavaArchiveFile:
                         case FileType.KmzArchive:
                         case FileType.RarArchive:
-                        case FileType.OpenDocument:
+                        case FileType.OpenDocumentFile:
                             pathname = e.FoundItem.Info.GetParentDirectory();
                             parents = e.FoundItem.Info.GetParentFilenames();
                             foreach (string aParent in parents)
@@ -153,7 +153,7 @@ namespace Trackhound
             // generate list items
             switch (e.ErrorInfo)
             {
-                case FileCouldNotReadError.SignedOrEncryptedData:
+                case FileCouldNotReadError.FileSignedOrEncrypted:
                     errorMessage = ResourceManager.GetString(Resources.Key.MessageFileSignedOrEncrypted, "Signed or encrypted data");
                     break;
                 default:

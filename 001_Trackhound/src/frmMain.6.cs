@@ -9,14 +9,6 @@ namespace Trackhound
 {
     public partial class frmMain : Form
     {
-        private Common MapiLibraryInstance { get; set; }
-
-        private const int maxWindowsPathLength = 248;
-
-        private SearchResultInfo searchResultInfo;
-
-        private ListView lvwResult;
-
         private void ExportResultListItem(ListViewItem item, string destinationFolder, bool silent)
         {
             bool createFile = true;

@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using WelneVex;
 using CydeTro;
 using MelteVan;
-using MelteVan.Configuration;
 using System;
 using System.Data;
 using System.IO;
@@ -142,8 +141,8 @@ namespace Trackhound
                                 // hit's own name has no file extension.
                                 switch (foundItem.Info.ParentItem.Type)
                                 {
-                                    case FileType.EMLFile:
-                                    case FileType.OLEStreamMsgFile:
+                                    case FileType.EMailStandardFile:
+                                    case FileType.EMailMessageFile:
                                     case FileType.PSTFile:
                                     case FileType.PSTFolder:
                                     case FileType.PSTMessage:

@@ -6,6 +6,7 @@ using WelneVex;
 using System;
 using System.Text;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 using System.IO;
 using System.Data;
 using System.Collections.Generic;
@@ -145,7 +146,7 @@ namespace Trackhound
             string textFilesTitle = string.Empty;
             string csvFilesTitle = string.Empty;
             string saveDialogTitle = string.Empty;
-            FileType fileformat = FileType.NONE;
+            FileType fileformat = FileType.Undefined;
             DataSet resultSet = null;
             DataTable resultTable = null;
 
@@ -168,21 +169,21 @@ namespace Trackhound
                     switch (selectedindex)
                     {
                         case 1:
-                            fileformat = FileType.XLSX;
+                            fileformat = FileType.SpreadsheetOpenXml;
                             break;
                         case 2:
-                            fileformat = FileType.XLS;
+                            fileformat = FileType.Spreadsheet;
                             break;
                         case 3:
-                            fileformat = FileType.TXT;
+                            fileformat = FileType.Textfile;
                             break;
                         case 4:
-                            fileformat = FileType.CSV;
+                            fileformat = FileType.Csvfile;
                             break;
                     }
 
                     // Any other index leaves the format at NONE, and then nothing is written.
-                    if (fileformat != FileType.NONE)
+                    if (fileformat != FileType.Undefined)
                     {
                         exportProcessIsActive = true;
                         this.UseWaitCursor = true;
@@ -220,8 +221,8 @@ namespace Trackhound
                                     // Text and csv go through the text writer with the format
                                     // passed through. Every other format, that is xlsx and xls,
                                     // goes to the generic data set exporter.
-                                    case FileType.TXT:
-                                    case FileType.CSV:
+                                    case FileType.Textfile:
+                                    case FileType.Csvfile:
                                         ExportResultList.ExportDataSetAsText(resultSet, targetfile, fileformat);
                                         break;
                                     default:
@@ -1003,7 +1004,7 @@ namespace Trackhound
             string itemEntryId = string.Empty;
             string itemStoreId = string.Empty;
             string itemType = string.Empty;
-            Microsoft.Office.Interop.Outlook.Folder folder = null;
+            MAPIFolder folder = null;
 
             if (e != null)
             {

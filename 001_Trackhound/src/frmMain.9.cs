@@ -3,12 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 using MelteVan;
 
 using WelneVex;
 using CydeTro;
-using WelneVex.OutlookWrapper;
-using WelneVex.NdrLibrary;
 
 namespace Trackhound
 {
@@ -138,7 +137,7 @@ namespace Trackhound
                     // The ParentObject is the parent's parent, which is two levels up from the
                     // attachment. If e.Item.Parent is null, ParentObject is never set.
                     if (e.Item.Parent != null)
-                        objFound.ParentObject = e.Item.Parent.Parent;
+                        objFound.ParentObject = ((Attachments)e.Item.Parent).Parent;
 
                     if (SearchConfiguration.SearchContent)
                     {

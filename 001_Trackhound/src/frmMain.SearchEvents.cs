@@ -136,11 +136,11 @@ namespace Trackhound
                         {
                             case FileType.Ost:
                             case FileType.OstLocked:
-                            case FileType.Pst:
+                            case FileType.PSTFile:
                             case FileType.PstLocked:
                             case FileType.Dbx:
                             case FileType.DbxLocked:
-                            case FileType.Mbx:
+                            case FileType.EMailContainer:
                             case FileType.MbxLocked:
                                 // For mailbox stores the name is built as "[store] [store] display
                                 // name [sub object]", one bracket per parent file, outermost chain

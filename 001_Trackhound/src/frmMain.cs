@@ -61,16 +61,6 @@ namespace Trackhound
 		private const string configEntryCheckedValue = "x";
 
 
-		struct SearchResultInfo
-		{
-			public List<string> ItemIdList;
-
-			public int FoundFilesCount;
-			public int AttachmentFoundFilesCount;
-			public int SearchedFilesCount;
-			public int SearchedAttachmentFilesCount;
-			public int NotScannedFilesCount;
-		}
 
 		private static MelteVan.ISearchConfiguration searchConfiguration;
 
@@ -278,7 +268,7 @@ namespace Trackhound
 				// The first two characters of the enum name are dropped, so a value such as
 				// olFolderInbox is looked up by the resource key FolderInbox.
 				folderName = folderName.Substring(2);
-				folderName = ResourceManager.GetText(folderName);
+				folderName = ResourceFunctions.GetString(folderName);
 				// Folders without a resource text are left out. idx counts only the kept entries,
 				// so myIndex is the inbox's position in the filtered list and not its enum
 				// ordinal.
@@ -320,9 +310,9 @@ namespace Trackhound
 				cmbLimitationFilesize.Items.Insert((int)limitationValue, entryText);
 			}
 
-			// None is the initial selection; ReadConfiguration may overwrite it with the stored
+			// IsEmpty, no limit, is the initial selection; ReadConfiguration may overwrite it with the stored
 			// index.
-			cmbLimitationFilesize.SelectedIndex = (int)FileSizeLimitation.None;
+			cmbLimitationFilesize.SelectedIndex = (int)FileSizeLimitation.IsEmpty;
 		}
 
 		private void InitializeDateTimeLimitationList()
@@ -334,7 +324,7 @@ namespace Trackhound
 
 			foreach (WelneVex.CommonFunctions.DateTimePeriods dateTimeValue in Enum.GetValues(typeof(WelneVex.CommonFunctions.DateTimePeriods)))
 			{
-				CommonFunctions.GetDateTimePeriodValue(dateTimeValue, ref myDateBegin, ref myDateEnd);
+				CommonFunctions.GetDateTimePeriodValue(dateTimeValue, out myDateBegin, out myDateEnd);
 
 				listEntry = Enum.GetName(typeof(WelneVex.CommonFunctions.DateTimePeriods), dateTimeValue);
 				entryText = ResourceManager.GetListEntry(listEntry, listEntry);
@@ -343,7 +333,7 @@ namespace Trackhound
 				cmbLimitationDateTime.Items.Insert((int)dateTimeValue, entryText);
 			}
 
-			cmbLimitationDateTime.SelectedIndex = (int)CommonFunctions.DateTimePeriods.None;
+			cmbLimitationDateTime.SelectedIndex = (int)CommonFunctions.DateTimePeriods.ToDay;
 		}
 
 		#endregion
@@ -732,7 +722,7 @@ namespace Trackhound
 
 			foreach (CCBoxItem myCCBoxItem in this.cmbClassification.Items)
 			{
-				myContentSearchConfiguration = myCCBoxItem.Value;
+				myContentSearchConfiguration = (IContentSearchConfiguration)myCCBoxItem.Value;
 				// Items without a configuration are skipped without consuming a number, so the
 				// group names stay contiguous.
 				if (myContentSearchConfiguration != null)

@@ -16,6 +16,15 @@ namespace MelteVan
         CHUNK_FILTER_OWNED_VALUE = 4
     }
 
+    /// <summary>
+    /// The codes that IFilter.GetText returns; each value must match the Windows definition.
+    /// </summary>
+    internal enum IFilterReturnCodes
+    {
+        S_OK = 0,
+        FILTER_S_LAST_TEXT = 0x00041709
+    }
+
     internal enum CHUNK_BREAKTYPE
     {
         CHUNK_NO_BREAK = 0,

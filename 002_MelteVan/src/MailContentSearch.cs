@@ -74,7 +74,7 @@ namespace MelteVan
             string textToCheck = string.Empty;
             string attachmentFile = null;
             string fullText = string.Empty;
-            CydeTro.EvteTroReader.FileType fileType = CydeTro.EvteTroReader.FileType.MicrosoftStructuredStorage;
+            CydeTro.EvteTroReader.FileType fileType = CydeTro.EvteTroReader.FileType.EMailStandardFile;
             CydeTro.MailItem m = null;
             CydeTro.EvteTroReader mReader = null;
 
@@ -246,7 +246,7 @@ namespace MelteVan
                         CydeTro.EvteTroReader.FileType innerFileType = GetMapiReaderFileType(fileObject.Type);
                         // The container is opened as MapiContainerFile. A count of zero or less is
                         // reported as an unreadable container.
-                        countFiles = mReader.OpenMailContainer(physicalFileName, CydeTro.EvteTroReader.FileType.MapiContainerFile);
+                        countFiles = mReader.OpenMailContainer(physicalFileName, CydeTro.EvteTroReader.FileType.EMailContainer);
                         if (countFiles > 0)
                         {
                             for (int i = 0; i < countFiles; i++)
@@ -267,7 +267,7 @@ namespace MelteVan
 
                                     //do not concat here, bacause every execution of mReader.ReadMessageFromContainerFile
                                     //opens a new stream on container file and reads the next mail item
-                                    m = mReader.ReadMessageFromContainerFile(physicalFileName, CydeTro.EvteTroReader.FileType.MapiContainerFile, Common.SearchConfiguration.SearchInAttachments, currentTempExtractPath, i);
+                                    m = mReader.ReadMessageFromContainerFile(physicalFileName, CydeTro.EvteTroReader.FileType.EMailContainer, Common.SearchConfiguration.SearchInAttachments, currentTempExtractPath, i);
                                     if (m != null)
                                     {
                                         fullText = m.GetTextContent();
@@ -398,13 +398,13 @@ namespace MelteVan
             switch (fileType)
             {
                 case FileType.EMailStandardFile:
-                    type = CydeTro.EvteTroReader.FileType.MicrosoftStructuredStorage;
+                    type = CydeTro.EvteTroReader.FileType.EMailStandardFile;
                     break;
                 case FileType.EMailMessageFile:
-                    type = CydeTro.EvteTroReader.FileType.MapiMessageFile;
+                    type = CydeTro.EvteTroReader.FileType.EMailMessageFile;
                     break;
                 case FileType.EMailContainer:
-                    type = CydeTro.EvteTroReader.FileType.MapiContainerFile;
+                    type = CydeTro.EvteTroReader.FileType.EMailContainer;
                     break;
                 default:
                     break;
@@ -460,7 +460,7 @@ namespace MelteVan
             string attachmentFileExtension = null;
             string attachmentFilename = null;
             FileType fileType = FileType.Undefined;
-            CydeTro.EvteTroReader.FileType mailType = CydeTro.EvteTroReader.FileType.MicrosoftStructuredStorage;
+            CydeTro.EvteTroReader.FileType mailType = CydeTro.EvteTroReader.FileType.EMailStandardFile;
             CydeTro.MailItem m = null;
             CydeTro.EvteTroReader mReader = null;
 

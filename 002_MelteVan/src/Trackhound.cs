@@ -82,7 +82,31 @@ namespace MelteVan
         EMailContainer = 38,
         MailItem = 39,
         SignedOrEncryptedFile = 40,
-        Unknown = 41
+        Unknown = 41,
+        OfficeOpenXmlFlatXml = 42,
+        OfficeOpenXml = 43,
+        OfficeXml = 44,
+        KmzArchive = 45,
+        RarArchive = 46,
+        PSTFile = 47,
+        PSTFolder = 48,
+        PSTMessage = 49,
+        PSTProperty = 50,
+        PSTAttachment = 51,
+        PstLocked = 52,
+        Ost = 53,
+        OstLocked = 54,
+        Dbx = 55,
+        DbxLocked = 56,
+        MbxLocked = 57,
+        EmailActiveAppointmentInFolder = 58,
+        EmailActiveContactInFolder = 59,
+        EmailActiveMessageInFolder = 60,
+        EmailActiveTaskInFolder = 61,
+        EmailActivePostInFolder = 62,
+        EmailIconInFolder = 63,
+        EmailShortcutInFolder = 64,
+        EmailSharingInFolder = 65
     }
 
     public interface IFileItem

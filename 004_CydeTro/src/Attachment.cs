@@ -24,6 +24,8 @@ namespace CydeTro
 
         private OlAttachmentType typeValue = OlAttachmentType.olByValue;
 
+        private OlAttachmentBlockLevel blockLevelValue;
+
         private byte[] data;
 
         private IAttachments parentList;
@@ -66,6 +68,22 @@ namespace CydeTro
                     retVal = ((dynamic)Parent).Application;
                 }
                 return retVal;
+            }
+        }
+
+        /// <summary>
+        /// Filled only from an attached ComObject; a standalone attachment keeps the enum's default
+        /// value.
+        /// </summary>
+        public OlAttachmentBlockLevel BlockLevel
+        {
+            get
+            {
+                return blockLevelValue;
+            }
+            internal set
+            {
+                blockLevelValue = value;
             }
         }
 
@@ -155,6 +173,14 @@ namespace CydeTro
             }
         }
 
+        public object MAPIOBJECT
+        {
+            get
+            {
+                throw new NotImplementedException();
+            }
+        }
+
         public object Parent
         {
             get
@@ -193,6 +219,14 @@ namespace CydeTro
             set
             {
                 this.position = value;
+            }
+        }
+
+        public IPropertyAccessor PropertyAccessor
+        {
+            get
+            {
+                throw new NotImplementedException();
             }
         }
 

@@ -206,7 +206,7 @@ namespace CydeTro
         /// The value is parsed from its string form. A value of 3.7 becomes "3.7", which
         /// Int32.TryParse rejects, so the result is 0.
         /// </summary>
-        public int GetPropertyIntValue(object obj, string propertyName, object[] parameters)
+        public int GetPropertyIntValue(object obj, string propertyName, object[] parameters = null)
         {
             int integerValue = 0;
             object propertyValue = null;
@@ -225,7 +225,7 @@ namespace CydeTro
         /// Returns DateTime.MinValue when the property is missing or its text does not parse.
         /// Parsing uses the current culture.
         /// </summary>
-        public DateTime GetPropertyDateTimeValue(object obj, string propertyName, object[] parameters)
+        public DateTime GetPropertyDateTimeValue(object obj, string propertyName, object[] parameters = null)
         {
             DateTime dateTimeValue;
             object propertyValue = null;

@@ -792,7 +792,7 @@ namespace CydeTro
                                                                                             //
                                                                                             if (tmpMsgAttachment.Parent != null)
                                                                                             {
-                                                                                                tmpMsgAttachment.Parent.Parent = item;
+                                                                                                ((Attachments)tmpMsgAttachment.Parent).Parent = item;
                                                                                             }
                                                                                             if (fileSavedToDisk)
                                                                                             {

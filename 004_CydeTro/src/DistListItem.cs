@@ -292,6 +292,35 @@ namespace CydeTro
             }
         }
         
+        // Returns the actions available for the item
+        public IActions Actions
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
+        // Adds a new member to the distribution list.
+        public void AddMember(IRecipient Recipient)
+        {
+            // A recipient made from a name alone has no live object to pass on; then nothing is
+            // added, just as nothing is done when no COM instance is attached.
+            if (ComInstance != null && Recipient != null && Recipient.Instance != null)
+            {
+                ComInstance.InvokeComObjectMethod("AddMember", Recipient.Instance);
+            }
+        }
+        
+        // Adds new members to the distribution list.
+        public void AddMembers(IRecipients Recipients)
+        {
+            // Only a Recipients collection attached to a live object can be passed on.
+            CydeTro.Recipients recipientList = Recipients as CydeTro.Recipients;
+
+            if (ComInstance != null && recipientList != null && recipientList.ComInstance != null)
+            {
+                ComInstance.InvokeComObjectMethod("AddMembers", recipientList.ComInstance.Instance);
+            }
+        }
+        
         // Returns an Application object which represents the Microsoft Outlook mailbox folder.
         public IApplication Application
         {
@@ -381,6 +410,12 @@ namespace CydeTro
             set { companies = value; }
         }
         
+        // Returns the items in conflict with the item
+        public IConflicts Conflicts
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
         // Gets the conversation ID string of the item
         public string ConversationID
         {
@@ -400,6 +435,12 @@ namespace CydeTro
         {
             get { return conversationTopic; }
             internal set { conversationTopic = value; }
+        }
+        
+        // Creates a copy of the item
+        public object Copy()
+        {
+            throw new NotImplementedException();
         }
         
         // Creation time of the item
@@ -450,6 +491,45 @@ namespace CydeTro
             internal set { entryID = value; }
         }
         
+        // Returns the form description of the item
+        public IFormDescription FormDescription
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
+        // Returns the conversation the item belongs to
+        public IConversation GetConversation()
+        {
+            throw new NotImplementedException();
+        }
+        
+        // Returns the inspector of the item
+        public IInspector GetInspector
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
+        // Returns the member of the distribution list at the given index.
+        public IRecipient GetMember(int Index)
+        {
+            Recipient rvRecipient = null;
+            ComObject memberObject = null;
+
+            if (ComInstance != null)
+            {
+                memberObject = ComInstance.InvokeComObjectMethod("GetMember", Index);
+
+                // Attaching the live member copies its values into the new recipient.
+                if (memberObject != null)
+                {
+                    rvRecipient = new Recipient();
+                    rvRecipient.ComInstance = memberObject;
+                }
+            }
+
+            return rvRecipient;
+        }
+        
         // Gets/sets the importance level for the item.
         public OlImportance Importance
         {
@@ -471,11 +551,29 @@ namespace CydeTro
             internal set { isMarkedAsTask = value; }
         }
         
+        // Returns the properties of the item
+        public IItemProperties ItemProperties
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
         // Last time the item was modified
         public DateTime LastModificationTime
         {
             get { return lastModificationTime; }
             internal set { lastModificationTime = value; }
+        }
+        
+        // Returns the links of the item
+        public ILinks Links
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
+        // Returns the MAPI object of the item
+        public object MAPIOBJECT
+        {
+            get { throw new NotImplementedException(); }
         }
         
         // Marks an item to be flagged for follow up. You can use this method on a Mail object.
@@ -524,6 +622,12 @@ namespace CydeTro
             set { mileage = value; }
         }
         
+        // Moves the item to another folder
+        public object Move(MAPIFolder DestFldr)
+        {
+            throw new NotImplementedException();
+        }
+        
         // If true, indicates whether the item doesn't age or not
         public bool NoAging
         {
@@ -566,6 +670,12 @@ namespace CydeTro
             {
                 ComInstance.InvokeComObjectMethod("PrintOut");
             }
+        }
+        
+        // Returns the property accessor of the item
+        public IPropertyAccessor PropertyAccessor
+        {
+            get { throw new NotImplementedException(); }
         }
         
         // Gets/sets an Rich Text Format body of the item
@@ -629,6 +739,27 @@ namespace CydeTro
         {
             get { return reminderTime; }
             set { reminderTime = value; }
+        }
+
+        // Removes a member from the distribution list.
+        public void RemoveMember(IRecipient Recipient)
+        {
+            // As in AddMember, only a recipient with a live object can be passed on.
+            if (ComInstance != null && Recipient != null && Recipient.Instance != null)
+            {
+                ComInstance.InvokeComObjectMethod("RemoveMember", Recipient.Instance);
+            }
+        }
+        
+        // Removes members from the distribution list.
+        public void RemoveMembers(IRecipients Recipients)
+        {
+            CydeTro.Recipients recipientList = Recipients as CydeTro.Recipients;
+
+            if (ComInstance != null && recipientList != null && recipientList.ComInstance != null)
+            {
+                ComInstance.InvokeComObjectMethod("RemoveMembers", recipientList.ComInstance.Instance);
+            }
         }
 
         // Saves the distribution list to the current folder or sub-folder.
@@ -747,6 +878,12 @@ namespace CydeTro
         {
             get { return unRead; }
             set { unRead = value; }
+        }
+
+        // Returns the user properties of the item
+        public IUserProperties UserProperties
+        {
+            get { throw new NotImplementedException(); }
         }
 
         // destructor

@@ -187,6 +187,12 @@ namespace CydeTro
             }
         }
         
+        // Returns the actions available for the item
+        public IActions Actions
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
         // Returns an Application object which represents the Microsoft Outlook mailbox folder.
         public IApplication Application
         {
@@ -258,6 +264,12 @@ namespace CydeTro
             set { companies = value; }
         }
         
+        // Returns the items in conflict with the item
+        public IConflicts Conflicts
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
         // Gets the conversation index string of the item
         public string ConversationIndex
         {
@@ -270,6 +282,12 @@ namespace CydeTro
         {
             get { return conversationTopic; }
             internal set { conversationTopic = value; }
+        }
+        
+        // Creates a copy of the item
+        public object Copy()
+        {
+            throw new NotImplementedException();
         }
         
         // Creation time of the item
@@ -312,6 +330,18 @@ namespace CydeTro
             internal set { entryID = value; }
         }
         
+        // Returns the form description of the item
+        public IFormDescription FormDescription
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
+        // Returns the inspector of the item
+        public IInspector GetInspector
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
         // Gets/sets the importance level for the document.
         public OlImportance Importance
         {
@@ -326,11 +356,29 @@ namespace CydeTro
             internal set { isConflict = value; }
         }
         
+        // Returns the properties of the item
+        public IItemProperties ItemProperties
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
         // Last time the item was modified
         public DateTime LastModificationTime
         {
             get { return lastModificationTime; }
             internal set { lastModificationTime = value; }
+        }
+        
+        // Returns the links of the item
+        public ILinks Links
+        {
+            get { throw new NotImplementedException(); }
+        }
+        
+        // Returns the MAPI object of the item
+        public object MAPIOBJECT
+        {
+            get { throw new NotImplementedException(); }
         }
         
         // Used to determine whether to mark the item for download when remote mail is turned on
@@ -352,6 +400,12 @@ namespace CydeTro
         {
             get { return mileage; }
             set { mileage = value; }
+        }
+        
+        // Moves the item to another folder
+        public object Move(IMAPIFolder DestFldr)
+        {
+            throw new NotImplementedException();
         }
         
         // If true, indicates whether the item doesn't age or not
@@ -389,6 +443,12 @@ namespace CydeTro
             {
                 ComInstance.InvokeComObjectMethod("PrintOut");
             }
+        }
+        
+        // Returns the property accessor of the item
+        public IPropertyAccessor PropertyAccessor
+        {
+            get { throw new NotImplementedException(); }
         }
         
         // Saves the document to the current folder or sub-folder.
@@ -471,6 +531,12 @@ namespace CydeTro
         {
             get { return unRead; }
             set { unRead = value; }
+        }
+
+        // Returns the user properties of the item
+        public IUserProperties UserProperties
+        {
+            get { throw new NotImplementedException(); }
         }
 
         // destructor

@@ -10,6 +10,9 @@ namespace CydeTro
     public class Items : IItems
     {
         bool includeRecurrences = false;              
+        // Position of the item last returned by GetFirst, GetLast, GetNext or GetPrevious; -1 is
+        // before the first item and Count is after the last one.
+        int currentIndex = -1;
         object parentObject = null;
         IApplication applicationInstance = null;
         List<object> itemList = null;
@@ -98,6 +101,100 @@ namespace CydeTro
             get { return itemList.Count; }
         }
         
+        // Finds the first item that matches the filter.
+        public object Find( string Filter )
+        {
+            // The local list holds arbitrary objects, so a filter on item properties cannot be
+            // evaluated here.
+            throw new NotImplementedException();
+        }
+
+        // Finds the next item that matches the filter of the last Find.
+        public object FindNext()
+        {
+            throw new NotImplementedException();
+        }
+
+        // Returns the first item in the collection, or null when it is empty.
+        public object GetFirst()
+        {
+            // Instance objects
+            object rvItem = null;
+
+            // Move to the first item; an empty list leaves the position before it
+            currentIndex = -1;
+            if( itemList.Count > 0 )
+            {
+                currentIndex = 0;
+                rvItem = itemList[ currentIndex ];
+            }
+
+            // Return the item
+            return rvItem;
+        }
+
+        // Returns the last item in the collection, or null when it is empty.
+        public object GetLast()
+        {
+            // Instance objects
+            object rvItem = null;
+
+            // Move to the last item; an empty list leaves the position after it
+            currentIndex = itemList.Count;
+            if( itemList.Count > 0 )
+            {
+                currentIndex = itemList.Count - 1;
+                rvItem = itemList[ currentIndex ];
+            }
+
+            // Return the item
+            return rvItem;
+        }
+
+        // Returns the next item in the collection, or null after the last one.
+        public object GetNext()
+        {
+            // Instance objects
+            object rvItem = null;
+
+            // Step forward; past the end the position stays after the last item, so a following
+            // GetPrevious returns the last item again.
+            if( currentIndex + 1 < itemList.Count )
+            {
+                currentIndex += 1;
+                rvItem = itemList[ currentIndex ];
+            }
+            else
+            {
+                currentIndex = itemList.Count;
+            }
+
+            // Return the item
+            return rvItem;
+        }
+
+        // Returns the previous item in the collection, or null before the first one.
+        public object GetPrevious()
+        {
+            // Instance objects
+            object rvItem = null;
+
+            // Step back; Add and Remove can shorten the list under the position, so it is first
+            // limited to the list. Before the start the position stays before the first item.
+            currentIndex = Math.Min( currentIndex, itemList.Count ) - 1;
+            if( currentIndex >= 0 )
+            {
+                rvItem = itemList[ currentIndex ];
+            }
+            else
+            {
+                currentIndex = -1;
+            }
+
+            // Return the item
+            return rvItem;
+        }
+
         // Includes recurring items in the collection.
         public bool IncludeRecurrences
         {
@@ -112,6 +209,12 @@ namespace CydeTro
             internal set { parentObject = value; }
         }
         
+        // Returns the table of the collection.
+        public object RawTable
+        {
+            get { throw new NotImplementedException(); }
+        }
+
         // Removes an item from the Items collection.
         public void Remove(int index)
         {
@@ -136,6 +239,19 @@ namespace CydeTro
             }
         }
 
+        // Resets the properties cached by SetColumns.
+        public void ResetColumns()
+        {
+            // Nothing is cached for the local list, so there is nothing to reset.
+        }
+
+        // Returns a new collection of the items that match the filter.
+        public IItems Restrict( string Filter )
+        {
+            // As in Find, the filter cannot be evaluated on the local list.
+            throw new NotImplementedException();
+        }
+
         // Returns the session of the folder
         public INameSpace Session
         {
@@ -153,6 +269,19 @@ namespace CydeTro
             }
         }
        
+        // Caches the given properties of the items for faster access.
+        public void SetColumns( string Columns )
+        {
+            // Only a speed hint; the local list holds the items themselves, so nothing is cached.
+        }
+
+        // Sorts the collection by the given property.
+        public void Sort( string Property, [System.Runtime.InteropServices.Optional] object Descending )
+        {
+            // The local list holds arbitrary objects that need not have the property.
+            throw new NotImplementedException();
+        }
+
         /// <summary>
         /// Gets Item by index
         /// </summary>

@@ -140,6 +140,37 @@ namespace CydeTro
         }
 
         /// <summary>
+        /// Copies the folder into the destination folder and returns the copy.
+        /// </summary>
+        public IMAPIFolder CopyTo(IMAPIFolder DestinationFolder)
+        {
+            MAPIFolder copiedFolder = null;
+            MAPIFolder destinationMapiFolder = DestinationFolder as MAPIFolder;
+            ComObject copiedComObject = null;
+
+            // The live destination object is what is passed on, so both folders need one; otherwise
+            // nothing is copied and the result is null.
+            if (ComInstance != null && destinationMapiFolder != null && destinationMapiFolder.ComInstance != null)
+                copiedComObject = ComInstance.InvokeComObjectMethod("CopyTo", destinationMapiFolder.ComInstance.Instance);
+
+            // Attaching the live copy fills the new folder's values from it.
+            if (copiedComObject != null)
+            {
+                copiedFolder = new MAPIFolder();
+                copiedFolder.ComInstance = copiedComObject;
+            }
+            return copiedFolder;
+        }
+
+        /// <summary>
+        /// The view that is currently shown for the folder. Read-only.
+        /// </summary>
+        public IView CurrentView
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        /// <summary>
         /// Determines if we allow the default views or only custom views.
         /// </summary>
         public bool CustomViewsOnly
@@ -237,6 +268,61 @@ namespace CydeTro
         }
 
         /// <summary>
+        /// Returns a calendar exporter for the folder.
+        /// </summary>
+        public ICalendarSharing GetCalendarExporter()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// Returns the custom icon of the folder, or null when there is none.
+        /// </summary>
+        public StdPicture GetCustomIcon()
+        {
+            StdPicture customIcon = null;
+            if (ComInstance != null)
+                customIcon = ComInstance.InvokeMethod("GetCustomIcon") as StdPicture;
+            return customIcon;
+        }
+
+        /// <summary>
+        /// Returns an explorer that shows the folder.
+        /// </summary>
+        public IExplorer GetExplorer([Optional]object DisplayMode)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// Returns the storage item of the folder that has the given identifier.
+        /// </summary>
+        public IStorageItem GetStorage(string StorageIdentifier, OlStorageIdentifierType StorageIdentifierType)
+        {
+            StorageItem storageItem = null;
+            ComObject storageComObject = null;
+
+            // Without an attached live object there is no storage to look up, and null is returned.
+            if (ComInstance != null)
+                storageComObject = ComInstance.InvokeComObjectMethod("GetStorage", StorageIdentifier, StorageIdentifierType);
+
+            if (storageComObject != null)
+            {
+                storageItem = new StorageItem();
+                storageItem.ComInstance = storageComObject;
+            }
+            return storageItem;
+        }
+
+        /// <summary>
+        /// Returns a table of the items in the folder.
+        /// </summary>
+        public ITable GetTable([Optional]object Filter, [Optional]object TableContents)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
         /// Whether the folder is included in the application folder synchronization.
         /// </summary>
         public bool InAppFolderSyncObject
@@ -263,6 +349,27 @@ namespace CydeTro
         }
   
         /// <summary>
+        /// The MAPI object of the folder. Read-only.
+        /// </summary>
+        public object MAPIOBJECT
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        /// <summary>
+        /// Moves the folder into the destination folder.
+        /// </summary>
+        public void MoveTo(IMAPIFolder DestinationFolder)
+        {
+            MAPIFolder destinationMapiFolder = DestinationFolder as MAPIFolder;
+
+            // As in CopyTo, both folders need a live object; otherwise nothing is moved, and the stored
+            // paths of this instance are not changed either way.
+            if (ComInstance != null && destinationMapiFolder != null && destinationMapiFolder.ComInstance != null)
+                ComInstance.InvokeComObjectMethod("MoveTo", destinationMapiFolder.ComInstance.Instance);
+        }
+
+        /// <summary>
         /// A string corresponding to the display name of the folder.
         /// </summary>
         public string Name
@@ -280,6 +387,14 @@ namespace CydeTro
             internal set { this.parentObject = value; }
         }
     
+        /// <summary>
+        /// The property accessor of the folder. Read-only.
+        /// </summary>
+        public IPropertyAccessor PropertyAccessor
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
         /// <summary>
         /// Returns an NameSpace object for the current session of Microsoft Outlook.
         /// </summary>
@@ -324,6 +439,14 @@ namespace CydeTro
         }
 
         /// <summary>
+        /// The store that holds the folder. Read-only.
+        /// </summary>
+        public IStore Store
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        /// <summary>
         /// Specifies the Store of the Folder Under Consideration.
         /// </summary>
         public string StoreID
@@ -339,6 +462,30 @@ namespace CydeTro
         {
             get { return this.unReadItemCount; }
             internal set { this.unReadItemCount = value; }
+        }
+
+        /// <summary>
+        /// The user-defined properties of the folder. Read-only.
+        /// </summary>
+        public IUserDefinedProperties UserDefinedProperties
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        /// <summary>
+        /// The permissions of the users on the folder. Read-only.
+        /// </summary>
+        public object UserPermissions
+        {
+            get { throw new System.NotImplementedException(); }
+        }
+
+        /// <summary>
+        /// The views defined for the folder. Read-only.
+        /// </summary>
+        public IViews Views
+        {
+            get { throw new System.NotImplementedException(); }
         }
 
         /// <summary>

@@ -127,7 +127,7 @@ namespace CydeTro
 
                     emailContent = new byte[stream.Size];
 
-                    emailContent = stream.Read(stream.Size);
+                    emailContent = (byte[])stream.Read(stream.Size);
 
                     stream.Flush();
                 }

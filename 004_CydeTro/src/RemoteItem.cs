@@ -116,6 +116,15 @@ namespace CydeTro
     }
 
     public
+    IActions Actions
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     IApplication Application
     {
       get
@@ -226,6 +235,15 @@ namespace CydeTro
     }
 
     public
+    IConflicts Conflicts
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     string ConversationID
     {
       get
@@ -265,6 +283,12 @@ namespace CydeTro
       {
         conversationTopic = value;
       }
+    }
+
+    public
+    object Copy()
+    {
+      throw new NotImplementedException();
     }
 
     public
@@ -332,6 +356,30 @@ namespace CydeTro
     }
 
     public
+    IFormDescription FormDescription
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
+    IConversation GetConversation()
+    {
+      throw new NotImplementedException();
+    }
+
+    public
+    IInspector GetInspector
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     bool HasAttachment
     {
       get
@@ -373,6 +421,15 @@ namespace CydeTro
     }
 
     public
+    IItemProperties ItemProperties
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     DateTime LastModificationTime
     {
       get
@@ -383,6 +440,24 @@ namespace CydeTro
       set
       {
         lastModificationTime = value;
+      }
+    }
+
+    public
+    ILinks Links
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
+    object MAPIOBJECT
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 
@@ -423,6 +498,12 @@ namespace CydeTro
       {
         mileage = value;
       }
+    }
+
+    public
+    object Move(IMAPIFolder DestFldr)
+    {
+      throw new NotImplementedException();
     }
 
     public
@@ -486,6 +567,15 @@ namespace CydeTro
       if (ComInstance != null)
       {
         ComInstance.InvokeComObjectMethod("PrintOut");
+      }
+    }
+
+    public
+    IPropertyAccessor PropertyAccessor
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 
@@ -640,6 +730,15 @@ namespace CydeTro
       set
       {
         unRead = value;
+      }
+    }
+
+    public
+    IUserProperties UserProperties
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 

@@ -109,6 +109,15 @@ namespace CydeTro
     }
 
     public
+    IActions Actions
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     IApplication Application
     {
       get
@@ -218,6 +227,15 @@ namespace CydeTro
     }
 
     public
+    IConflicts Conflicts
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     string ConversationID
     {
       get
@@ -257,6 +275,12 @@ namespace CydeTro
       {
         conversationTopic = value;
       }
+    }
+
+    public
+    object Copy()
+    {
+      throw new NotImplementedException();
     }
 
     public
@@ -320,6 +344,30 @@ namespace CydeTro
     }
 
     public
+    IFormDescription FormDescription
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
+    IConversation GetConversation()
+    {
+      throw new NotImplementedException();
+    }
+
+    public
+    IInspector GetInspector
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     OlImportance Importance
     {
       get
@@ -347,6 +395,15 @@ namespace CydeTro
     }
 
     public
+    IItemProperties ItemProperties
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     DateTime LastModificationTime
     {
       get
@@ -357,6 +414,24 @@ namespace CydeTro
       set
       {
         lastModificationTime = value;
+      }
+    }
+
+    public
+    ILinks Links
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
+    object MAPIOBJECT
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 
@@ -397,6 +472,12 @@ namespace CydeTro
       {
         mileage = value;
       }
+    }
+
+    public
+    object Move(IMAPIFolder DestFldr)
+    {
+      throw new NotImplementedException();
     }
 
     public
@@ -460,6 +541,15 @@ namespace CydeTro
       if (ComInstance != null)
       {
         ComInstance.InvokeComObjectMethod("PrintOut");
+      }
+    }
+
+    public
+    IPropertyAccessor PropertyAccessor
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 
@@ -597,6 +687,15 @@ namespace CydeTro
       set
       {
         unRead = value;
+      }
+    }
+
+    public
+    IUserProperties UserProperties
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 

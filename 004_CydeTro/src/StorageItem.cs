@@ -191,6 +191,15 @@ namespace CydeTro
     }
 
     public
+    IPropertyAccessor PropertyAccessor
+    {
+      get
+      {
+        throw new NotImplementedException();
+      }
+    }
+
+    public
     void Save()
     {
       if (ComInstance != null)
@@ -238,6 +247,15 @@ namespace CydeTro
       set
       {
         subject = value;
+      }
+    }
+
+    public
+    IUserProperties UserProperties
+    {
+      get
+      {
+        throw new NotImplementedException();
       }
     }
 

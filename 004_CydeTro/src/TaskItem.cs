@@ -120,6 +120,10 @@ namespace CydeTro
 				}
 			}
 		}
+		public IActions Actions
+		{
+			get { throw new NotImplementedException(); }
+		}
 		public int ActualWork
 		{
 			get { return actualWork; }
@@ -129,6 +133,22 @@ namespace CydeTro
 		{
 			get { return applicationInstance; }
 			internal set { applicationInstance = value; }
+		}
+		/// <summary>
+		/// The task returned by the live object is wrapped in a new TaskItem, which copies its values
+		/// on attachment; without a wrapper, or when the live object returns nothing, the result is
+		/// null.
+		/// </summary>
+		public ITaskItem Assign()
+		{
+			TaskItem taskItem = null;
+			ComObject assignedTask = ComInstance?.InvokeComObjectMethod("Assign");
+			if (assignedTask != null)
+			{
+				taskItem = new TaskItem();
+				taskItem.ComInstance = assignedTask;
+			}
+			return taskItem;
 		}
 		public IAttachments Attachments
 		{
@@ -193,6 +213,10 @@ namespace CydeTro
 			get { return complete; }
 			set { complete = value; }
 		}
+		public IConflicts Conflicts
+		{
+			get { throw new NotImplementedException(); }
+		}
 		public string ContactNames
 		{
 			get { return contactNames; }
@@ -217,6 +241,10 @@ namespace CydeTro
 		{
 			get { return conversationTopic; }
 			internal set { conversationTopic = value; }
+		}
+		public object Copy()
+		{
+			throw new NotImplementedException();
 		}
 		public DateTime CreationTime
 		{
@@ -268,6 +296,22 @@ namespace CydeTro
 			get { return entryID; }
 			internal set { entryID = value; }
 		}
+		public IFormDescription FormDescription
+		{
+			get { throw new NotImplementedException(); }
+		}
+		public IConversation GetConversation()
+		{
+			throw new NotImplementedException();
+		}
+		public IInspector GetInspector
+		{
+			get { throw new NotImplementedException(); }
+		}
+		public IRecurrencePattern GetRecurrencePattern()
+		{
+			throw new NotImplementedException();
+		}
 		public OlImportance Importance
 		{
 			get { return importance; }
@@ -288,10 +332,22 @@ namespace CydeTro
 			get { return isRecurring; }
 			internal set { isRecurring = value; }
 		}
+		public IItemProperties ItemProperties
+		{
+			get { throw new NotImplementedException(); }
+		}
 		public DateTime LastModificationTime
 		{
 			get { return lastModificationTime; }
 			internal set { lastModificationTime = value; }
+		}
+		public ILinks Links
+		{
+			get { throw new NotImplementedException(); }
+		}
+		public object MAPIOBJECT
+		{
+			get { throw new NotImplementedException(); }
 		}
 		public void MarkComplete()
 		{
@@ -311,6 +367,10 @@ namespace CydeTro
 		{
 			get { return mileage; }
 			set { mileage = value; }
+		}
+		public object Move(IMAPIFolder DestFldr)
+		{
+			throw new NotImplementedException();
 		}
 		public bool NoAging
 		{
@@ -356,6 +416,10 @@ namespace CydeTro
 		{
 			ComInstance?.InvokeComObjectMethod("PrintOut");
 		}
+		public IPropertyAccessor PropertyAccessor
+		{
+			get { throw new NotImplementedException(); }
+		}
 		/// <summary>
 		/// Only a byte array or null is accepted; any other type is silently ignored and the
 		/// previous value is kept.
@@ -377,6 +441,10 @@ namespace CydeTro
 					rtfBodyValue = null;
 				}
 			}
+		}
+		public IRecipients Recipients
+		{
+			get { throw new NotImplementedException(); }
 		}
 		public bool ReminderOverrideDefault
 		{
@@ -402,6 +470,21 @@ namespace CydeTro
 		{
 			get { return reminderTime; }
 			set { reminderTime = value; }
+		}
+		/// <summary>
+		/// All three arguments are forwarded unchanged; the task the live object returns is wrapped
+		/// the same way as in Assign.
+		/// </summary>
+		public ITaskItem Respond(OlTaskResponse Response, object fNoUI, object fAdditionalTextDialog)
+		{
+			TaskItem taskItem = null;
+			ComObject responseTask = ComInstance?.InvokeComObjectMethod("Respond", Response, fNoUI, fAdditionalTextDialog);
+			if (responseTask != null)
+			{
+				taskItem = new TaskItem();
+				taskItem.ComInstance = responseTask;
+			}
+			return taskItem;
 		}
 		public OlTaskResponse ResponseState
 		{
@@ -439,6 +522,11 @@ namespace CydeTro
 		{
 			ComInstance?.InvokeComObjectMethod("Send");
 		}
+		public IAccount SendUsingAccount
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
 		public OlSensitivity Sensitivity
 		{
 			get { return sensitivity; }
@@ -468,6 +556,18 @@ namespace CydeTro
 			get { return sizeValue; }
 			internal set { sizeValue = value; }
 		}
+		/// <summary>
+		/// Reports false when no wrapper is attached or the live object returns nothing.
+		/// </summary>
+		public bool SkipRecurrence()
+		{
+			bool skipped = false;
+			if (ComInstance != null)
+			{
+				skipped = Convert.ToBoolean(ComInstance.InvokeMethod("SkipRecurrence"));
+			}
+			return skipped;
+		}
 		public DateTime StartDate
 		{
 			get { return startDate; }
@@ -482,6 +582,21 @@ namespace CydeTro
 		{
 			get { return statusOnCompletionRecipients; }
 			set { statusOnCompletionRecipients = value; }
+		}
+		/// <summary>
+		/// The status report the live object returns is a mail item, so it is wrapped in a new
+		/// MailItem; the result is null without a wrapper.
+		/// </summary>
+		public object StatusReport()
+		{
+			MailItem reportItem = null;
+			ComObject reportObject = ComInstance?.InvokeComObjectMethod("StatusReport");
+			if (reportObject != null)
+			{
+				reportItem = new MailItem();
+				reportItem.ComInstance = reportObject;
+			}
+			return reportItem;
 		}
 		public string StatusUpdateRecipients
 		{
@@ -512,6 +627,10 @@ namespace CydeTro
 		{
 			get { return unRead; }
 			set { unRead = value; }
+		}
+		public IUserProperties UserProperties
+		{
+			get { throw new NotImplementedException(); }
 		}
 		/// <summary>
 		/// Goes through the ComInstance setter rather than the field so that the wrapper still held

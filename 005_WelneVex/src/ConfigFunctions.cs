@@ -952,7 +952,7 @@ namespace WelneVex
                 {
                     // The value stored with each group name is its position as text, for example
                     // "0" for the first group.
-                    returnValue.Add(configuration.SectionGroups[i].Name, i.ToString());
+                    returnValue.Add(configuration.SectionGroups.Keys[i], i.ToString());
                 }
             }
             return returnValue;
@@ -1197,7 +1197,7 @@ namespace WelneVex
                             for (int i = 0; i < sectionGroup.SectionGroups.Count; i++)
                             {
                                 // As in GetGroups, the value is the subgroup position as text.
-                                returnValue.Add(sectionGroup.SectionGroups[i].Name, i.ToString());
+                                returnValue.Add(sectionGroup.SectionGroups.Keys[i], i.ToString());
                             }
                         }
                     }

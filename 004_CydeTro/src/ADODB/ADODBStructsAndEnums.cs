@@ -83,4 +83,15 @@ namespace ADODB
         [DispId(18)]
         void LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string FileName);
     }
+
+    /// <summary>
+    /// The type the ADODB stream object is used through. It adds nothing to _Stream and carries the
+    /// same Guid.
+    /// </summary>
+    [ComImport]
+    [Guid("00000565-0000-0010-8000-00AA006D2EA4")]
+    [TypeIdentifier]
+    public interface Stream : _Stream
+    {
+    }
 }
