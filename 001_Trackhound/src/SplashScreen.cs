@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using WelneVex;
 
 namespace Trackhound
 {
@@ -21,7 +20,7 @@ namespace Trackhound
                 Dock = DockStyle.Fill,
                 TextAlign = ContentAlignment.MiddleCenter,
                 Font = new Font(FontFamily.GenericSansSerif, 16f, FontStyle.Bold),
-                Text = CommonFunctions.GetApplicationName()
+                Text = typeof(SplashScreen).Assembly.GetName().Name
             });
         }
     }

@@ -198,8 +198,12 @@ namespace Trackhound
             MapiLibraryInstance = null;
             // The temporary folder is deleted only after the MAPI reference is released.
             Common.DeleteAppTemporaryFolder();
-            // Exit ends the message loop, so any scan still pumping through DoEvents stops.
-            Application.Exit();
+            // Exit ends the message loop, so any scan still pumping through DoEvents stops. Exit
+            // raises this event again; that call must not exit once more.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+            {
+                Application.Exit();
+            }
         }
 
         #region Designer Stuff
