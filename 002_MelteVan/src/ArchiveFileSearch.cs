@@ -473,7 +473,7 @@ namespace MelteVan
                         FileStream outStream = new FileStream(archiveFullname, FileMode.Open, FileAccess.Read);
                         try
                         {
-                            tarIn = new TarInputStream(outStream);
+                            tarIn = new TarInputStream(outStream, Encoding.UTF8);
                             while ((entry = tarIn.GetNextEntry()) != null)
                             {
                                 if (AbortSearch)
@@ -506,7 +506,7 @@ namespace MelteVan
                                     guiltyFileDateTime = true;
                                     if (SearchConfiguration.UseDateTimeLimitation)
                                     {
-                                        guiltyFileDateTime = IsGuiltyDateTime(lastWriteTime);
+                                        guiltyFileDateTime = IsGuiltyDateTime(lastWriteTime.Date);
                                     }
                                     //
                                     itemIsLeavedOut = false;
@@ -900,7 +900,7 @@ namespace MelteVan
                         {
                             if (outStream.CanRead)
                             {
-                                tarIn = new TarInputStream(outStream);
+                                tarIn = new TarInputStream(outStream, Encoding.UTF8);
                                 while ((tarEntry = tarIn.GetNextEntry()) != null)
                                 {
                                     if (!tarEntry.IsDirectory)
@@ -1022,6 +1022,8 @@ namespace MelteVan
                         // Create the extract file if it is not existing or there is another problem.
                         if (!File.Exists(archiveContentFileName))
                         {
+                            // The entry keeps its relative folders, so they are made first.
+                            Directory.CreateDirectory(Path.GetDirectoryName(archiveContentFileName));
                             // Extract the entry.
                             FileStream tempFile = new FileStream(archiveContentFileName, FileMode.CreateNew);
                             if (tempFile.CanWrite)
@@ -1258,9 +1260,8 @@ namespace MelteVan
         }
 
         /// <summary>
-        /// Both limits are compared by date only and are inclusive. The zip path passes a date with
-        /// no time part. The tar path passes the full UTC time, so a tar entry on the end date but
-        /// after midnight compares later and fails.
+        /// Both limits are compared by date only and are inclusive. The zip and tar paths pass a
+        /// date with no time part.
         /// </summary>
         private static bool IsGuiltyDateTime(DateTime checkDateTimeValue)
         {
