@@ -126,11 +126,11 @@ namespace MelteVan
                         returnValue = ArchiveFileSearch.SearchFiles(fileObject);
                         break;
                     case FileType.WordDocumentOpenXml:
+                    case FileType.SpreadsheetOpenXml:
                     case FileType.PresentationOpenXml:
                         returnValue = OfficeDocSearch.SearchContentInFile(fileObject);
                         break;
                     case FileType.Spreadsheet:
-                    case FileType.SpreadsheetOpenXml:
                     case FileType.ProjectFile:
                     case FileType.DatabaseAccessFile:
                     case FileType.DatabaseAccessFileX:

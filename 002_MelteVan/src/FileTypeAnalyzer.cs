@@ -116,6 +116,9 @@ namespace MelteVan
             // E-Mail, Outlook Express
             dictionaryFileTypes.Add(".dbx", FileType.EMailContainer);
 
+            // E-Mail, mbox-style container
+            dictionaryFileTypes.Add(".mbx", FileType.EMailContainer);
+
 
             #region Office Docs
             //--------------------------------
