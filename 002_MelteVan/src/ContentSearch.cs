@@ -269,6 +269,7 @@ namespace MelteVan
                             currentContentSearchCongiguration = SearchConfiguration.ContentSearchConfigurations[configurationIndex + 1];
                             encodingName = currentContentSearchCongiguration.Classification;
                             useCaseSensitivity = currentContentSearchCongiguration.UseCaseSensitivity;
+                            matchCount = 0;
 
                             foreach (string expressionToFind in currentContentSearchCongiguration.SearchExpressionList)
                             {
@@ -375,8 +376,7 @@ namespace MelteVan
                                     matchCount++;
 
                                     // In all-expressions mode one item is raised once the match
-                                    // count reaches the list size; matchCount is never reset, so
-                                    // it runs across all configurations.
+                                    // count of this configuration reaches the list size.
                                     if (currentContentSearchCongiguration.SearchAllExpressions)
                                     {
                                         if (matchCount == currentContentSearchCongiguration.SearchExpressionList.Count)
