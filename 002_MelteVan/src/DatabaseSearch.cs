@@ -398,6 +398,12 @@ namespace MelteVan {
 			DataSet dataSet = null;
 
 			connectionString = GetConnectionString(fileType, fileName);
+			// Mono has no OLE DB: its OleDbConnection throws from the constructor and again from the
+			// finalizer, which ends the process. No connection is made there, so the caller reports
+			// the file as unreadable.
+			if (Type.GetType("Mono.Runtime") != null) {
+				connectionString = string.Empty;
+			}
 
 			if (!String.IsNullOrEmpty(connectionString)) {
 				dataSet = new DataSet(Path.GetFileNameWithoutExtension(fileName));
