@@ -6,7 +6,7 @@ namespace CydeTro
     /// <summary>
     /// Late-bound wrapper around one COM object. Every call goes through reflection InvokeMember,
     /// so member names are only checked at run time. Most failures come back as null, 0 or
-    /// DateTime.MinValue instead of exceptions. Dispose releases the wrapped object through
+    /// DateTime.MinValue instead of exceptions. Dispose releases a wrapped COM object through
     /// Marshal.ReleaseComObject.
     /// </summary>
     public class ComObject:IDisposable
@@ -14,6 +14,12 @@ namespace CydeTro
         #region Data Members
 
         private object comObject;
+
+        /// <summary>
+        /// Set where COM activation is not available (Mono): the wrapper then holds the managed
+        /// stand-ins registered for the ProgIDs.
+        /// </summary>
+        private static bool comActivationMissing;
 
         #endregion
 
@@ -25,7 +31,8 @@ namespace CydeTro
 
         /// <summary>
         /// Only a non-null COM object is accepted here. The Instance setter throws
-        /// ArgumentException for a non-COM value.
+        /// ArgumentException for a non-COM value, except where COM activation is missing and the
+        /// values are the stand-ins' managed objects.
         /// </summary>
         public ComObject(object objectInstance)
         {
@@ -36,8 +43,9 @@ namespace CydeTro
 
         /// <summary>
         /// An instance already registered as running is preferred, and a new one is created only
-        /// when none is found. If the ProgID is not registered, Instance stays null and later calls
-        /// return null or defaults.
+        /// when none is found. Where COM activation is not available, the managed class registered
+        /// for the ProgID is created. If the ProgID is not registered, Instance stays null and later
+        /// calls return null or defaults.
         /// </summary>
         public ComObject(string progId)
         {
@@ -61,7 +69,16 @@ namespace CydeTro
             if (comObject == null)
             {
                 // If we didn't find a running instance, create a new one.
-                objectType = System.Type.GetTypeFromProgID(progId);
+                try
+                {
+                    objectType = System.Type.GetTypeFromProgID(progId);
+                }
+                catch (NotImplementedException)
+                {
+                    // No COM activation here: the managed class registered for the ProgID is taken.
+                    comActivationMissing = true;
+                    objectType = GetRegisteredType(progId);
+                }
                 
                 if (objectType != null)
                 {
@@ -83,7 +100,7 @@ namespace CydeTro
                 // nor released.
                 if (value != null)
                 {
-                    if (!value.GetType().IsCOMObject)
+                    if (!value.GetType().IsCOMObject && !comActivationMissing)
                     {
                         throw new ArgumentException("Object is not a COM Object!", value.GetType().ToString());
                     }
@@ -591,6 +608,33 @@ namespace CydeTro
 
         #region Private Methods
 
+        /// <summary>
+        /// The managed class of the loaded assemblies whose ProgId attribute names the ProgID; null
+        /// when there is none.
+        /// </summary>
+        private static Type GetRegisteredType(string progId)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                try
+                {
+                    foreach (Type type in assembly.GetTypes())
+                    {
+                        System.Runtime.InteropServices.ProgIdAttribute progIdAttribute = (System.Runtime.InteropServices.ProgIdAttribute)
+                            Attribute.GetCustomAttribute(type, typeof(System.Runtime.InteropServices.ProgIdAttribute));
+                        if (progIdAttribute != null && progIdAttribute.Value == progId)
+                        {
+                            return type;
+                        }
+                    }
+                }
+                catch (ReflectionTypeLoadException)
+                {
+                }
+            }
+            return null;
+        }
+
         private MethodBase GetCalledMethodBase()
         {
             System.Diagnostics.StackTrace stackTrace = null;
@@ -619,7 +663,7 @@ namespace CydeTro
         /// </summary>
         internal void ReleaseComObject(object obj)
         {
-            if (obj != null)
+            if (obj != null && System.Runtime.InteropServices.Marshal.IsComObject(obj))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 obj = null;
