@@ -324,7 +324,7 @@ namespace Trackhound
 
                 if (olApp != null)
                 {
-                    this.MapiLibraryInstance.Logon(profilename, password, showDialog, CydeTro.ConnectType.MAPI);
+                    this.MapiLibraryInstance.Logon(profilename, password, showDialog, CydeTro.ConnectType.Outlook);
 
                     if (this.MapiLibraryInstance.Application != null)
                     {
