@@ -635,6 +635,39 @@ namespace CydeTro
             return null;
         }
 
+        /// <summary>
+        /// The type registered for the CLSID; where COM activation is not available, the managed
+        /// class of the loaded assemblies whose Guid attribute names the CLSID, or null.
+        /// </summary>
+        internal static Type GetTypeFromCLSID(Guid clsid)
+        {
+            try
+            {
+                return System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(clsid);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                comActivationMissing = true;
+                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    try
+                    {
+                        foreach (Type type in assembly.GetTypes())
+                        {
+                            if (type.IsClass && type.GUID == clsid && Attribute.IsDefined(type, typeof(System.Runtime.InteropServices.GuidAttribute)))
+                            {
+                                return type;
+                            }
+                        }
+                    }
+                    catch (ReflectionTypeLoadException)
+                    {
+                    }
+                }
+            }
+            return null;
+        }
+
         private MethodBase GetCalledMethodBase()
         {
             System.Diagnostics.StackTrace stackTrace = null;

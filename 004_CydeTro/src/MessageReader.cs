@@ -159,12 +159,12 @@ namespace CydeTro
             try
             {
                 message = (CDO.Message)System.Activator.CreateInstance(
-                    System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("CD000001-8B95-11D1-82DB-00C04FB1625D")));
+                    ComObject.GetTypeFromCLSID(new Guid("CD000001-8B95-11D1-82DB-00C04FB1625D")));
 
                 if (message != null)
                 {
                     messageStream = (ADODB.Stream)System.Activator.CreateInstance(
-                        System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("00000566-0000-0010-8000-00AA006D2EA4")));
+                        ComObject.GetTypeFromCLSID(new Guid("00000566-0000-0010-8000-00AA006D2EA4")));
 
                     if (messageStream != null)
                     {
