@@ -63,13 +63,15 @@ namespace Trackhound.Tests
         }
 
         [Fact]
-        public void MbxContainerCountsItsMessages()
+        public void MbxContainerCountsAndExtractsItsMessages()
         {
             string mbx = Path.Combine(LibraryTests.NewFolder(), "box.mbx");
             File.WriteAllText(mbx,
                 "From a@example.org Mon Jan 05 10:00:00 2026\nSubject: first\n\nOne\n" +
                 "From b@example.org Tue Jan 06 10:00:00 2026\nSubject: second\n\n>From the start\n");
             Assert.Equal(2, new EvteTroReader().CountMailContainerItems(mbx, EvteTroReader.FileType.EMailContainer));
+            MailItem second = new EvteTroReader().ReadMessageFromContainerFile(mbx, EvteTroReader.FileType.EMailContainer, true, LibraryTests.NewFolder(), 1);
+            Assert.Equal("second", second.Subject);
         }
     }
 }

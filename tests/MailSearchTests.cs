@@ -8,16 +8,24 @@ using Xunit;
 
 namespace Trackhound.Tests
 {
+    [Collection("Engine")]
     public class MailSearchTests
     {
-        private static void WriteMail(string folder, string name, DateTime date, params string[] attachmentNames)
+        /// <summary>
+        /// Writes name.eml with the body "Hello"; an attachment named by the path of a file is that
+        /// file, any other holds "content of" and its name. Returns the path of the mail.
+        /// </summary>
+        internal static string WriteMail(string folder, string name, DateTime date, params string[] attachmentNames)
         {
             BodyBuilder builder = new BodyBuilder() { TextBody = "Hello" };
             MimeMessage message = new MimeMessage();
 
             foreach (string attachmentName in attachmentNames)
             {
-                builder.Attachments.Add(attachmentName, Encoding.UTF8.GetBytes("content of " + attachmentName));
+                if (File.Exists(attachmentName))
+                    builder.Attachments.Add(attachmentName);
+                else
+                    builder.Attachments.Add(attachmentName, Encoding.UTF8.GetBytes("content of " + attachmentName));
             }
             message.From.Add(new MailboxAddress("Anna", "anna@example.org"));
             message.To.Add(new MailboxAddress("Max", "max@example.org"));
@@ -26,6 +34,7 @@ namespace Trackhound.Tests
             message.Body = builder.ToMessageBody();
             Directory.CreateDirectory(folder);
             message.WriteTo(Path.Combine(folder, name + ".eml"));
+            return Path.Combine(folder, name + ".eml");
         }
 
         /// <summary>
