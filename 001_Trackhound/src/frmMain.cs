@@ -631,6 +631,7 @@ namespace Trackhound
 			// -------------------------
 
 			configGroup = configGroupFileSearch + configPathSeparator + configSectionOptions;
+			Common.AddSectionToGroup(configGroupFileSearch, configSectionOptions);
 			configValues.Clear();
 			// The pattern is normalized the same way as on reading, and an empty result is stored
 			// as "*.*", so the next start never sees an empty pattern.
@@ -663,6 +664,7 @@ namespace Trackhound
 			// -------------------------
 
 			configGroup = configGroupFileSearch + configPathSeparator + configSectionPathFavorites;
+			Common.AddSectionToGroup(configGroupFileSearch, configSectionPathFavorites);
 			// The section is cleared first so that favourites removed from the list do not survive
 			// in the file.
 			Common.ClearCustomSection(configGroup);
@@ -692,6 +694,7 @@ namespace Trackhound
 			// -------------------------
 
 			configGroup = configGroupFileSearch + configPathSeparator + configSectionLeaveOutFilePattern;
+			Common.AddSectionToGroup(configGroupFileSearch, configSectionLeaveOutFilePattern);
 			// The section is cleared before rewriting so that deleted patterns disappear from the
 			// file.
 			Common.ClearCustomSection(configGroup);

@@ -152,8 +152,8 @@ namespace WelneVex
         {
             if (!string.IsNullOrEmpty(entry))
             {
-                // DecodeName reverses the escaping done by CorrectXmlContent, so values written
-                // here round-trip with values read through GetCustomSettings.
+                // DecodeName reverses the escaping done by CorrectXmlContent; GetCustomSettings
+                // applies it as well, so values written here round-trip unchanged.
                 entry = XmlConvert.DecodeName(entry);
             }
             return entry;
@@ -553,9 +553,9 @@ namespace WelneVex
                         // changing the key set.
                         foreach (string key in returnValue.AllKeys)
                         {
-                            // Values are passed through EncodeName on the way out, matching the
-                            // DecodeName applied when they are written.
-                            returnValue[key] = ConfigFunctions.CorrectXmlContent(returnValue[key]);
+                            // Values are passed through DecodeName on the way out, the same as
+                            // when they are written, so the text comes back as it was set.
+                            returnValue[key] = ConfigFunctions.ConvertToXmlFormat(returnValue[key]);
                         }
                     }
                     catch
@@ -1040,9 +1040,9 @@ namespace WelneVex
                                 sectionGroup.ForceDeclaration();
                                 sectionGroups.Add(newGroupName, sectionGroup);
                                 sectionGroup.ForceDeclaration();
-                                // Full mode writes every setting, not only the changed ones, so
-                                // the whole file may be rewritten.
-                                configuration.Save(ConfigurationSaveMode.Full);
+                                // The group is not saved here: Mono cannot read back a file with
+                                // an empty group, so AddSectionToGroup declares it with its first
+                                // section.
                                 sectionGroup = null;
                                 returnValue = true;
                             }
@@ -1096,8 +1096,16 @@ namespace WelneVex
                             {
                                 try
                                 {
-                                    sectionGroups.Remove(groupName);
-                                    configuration.Save(ConfigurationSaveMode.Modified);
+                                    // Mono keeps a removed group in the file on saving, so the
+                                    // group's declaration and element are removed as XML, the way
+                                    // RemoveCustomKey removes a key.
+                                    XmlDocument xmlDoc = new XmlDocument();
+                                    xmlDoc.Load(configuration.FilePath);
+                                    foreach (XmlNode node in xmlDoc.SelectNodes(ConfigFunctions.xmlRootPath + "configSections/sectionGroup[@name='" + groupName + "'] | /configuration/" + groupName).Cast<XmlNode>().ToList())
+                                    {
+                                        node.ParentNode.RemoveChild(node);
+                                    }
+                                    xmlDoc.Save(configuration.FilePath);
                                     returnValue = true;
                                 }
                                 catch
@@ -1500,16 +1508,10 @@ namespace WelneVex
                     sectionGroup = configuration.GetSectionGroup(sectionGroupName);
                     if (sectionGroup == null)
                     {
-                        // A missing group is created first, then the configuration is reopened so
-                        // the new group is visible.
-                        if (ConfigFunctions.AddGroup(sectionGroupName, useMappedConfigFile))
-                        {
-                            configuration = ConfigFunctions.GetConfiguration(useMappedConfigFile);
-                            if (configuration != null)
-                            {
-                                sectionGroup = configuration.GetSectionGroup(sectionGroupName);
-                            }
-                        }
+                        // A missing group is declared together with its first section, in the
+                        // same save.
+                        sectionGroup = new ConfigurationGroup();
+                        configuration.SectionGroups.Add(sectionGroupName, sectionGroup);
                     }
                     if (sectionGroup != null)
                     {
