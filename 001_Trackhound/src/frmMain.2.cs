@@ -35,6 +35,7 @@ namespace Trackhound
             bool checkedStateEN = false;
             bool checkedStateDE = false;
             bool topMostState = false;
+            bool showFileSizeInKBytesState = false;
             bool saveConfigurationState = false;
             bool radioBtnFolderChecked = false;
             bool radioBtnAllFoldersChecked = false;
@@ -78,6 +79,7 @@ namespace Trackhound
                 checkedStateEN = mnuLanguageGerman.Checked;
                 checkedStateDE = mnuLanguageEnglish.Checked;
                 topMostState = mnuTopMost.Checked;
+                showFileSizeInKBytesState = mnuShowFileSizeInKBytes.Checked;
                 saveConfigurationState = mnuSaveConfiguration.Checked;
 
                 // Get configuration: "File"
@@ -176,9 +178,10 @@ namespace Trackhound
                 // applies the new language resources; every value the user set must therefore be
                 // captured above this line, or it is lost.
                 this.Controls.Clear();
-                // Handlers subscribed through the form's event list are released here, so
-                // FormClosing has to be subscribed again at the end of this method.
-                this.Events.Dispose();
+                // The closing handler is released here, so FormClosing has to be subscribed again
+                // at the end of this method. The form's whole event list is kept: on Mono it also
+                // holds the handler that ends the program when the main form closes.
+                this.FormClosing -= frmMain_FormClosing;
 
                 InitializeComponent();
 
@@ -280,10 +283,11 @@ namespace Trackhound
                 this.mnuLanguageGerman.Checked = checkedStateEN;
                 this.mnuLanguageEnglish.Checked = checkedStateDE;
                 this.mnuTopMost.Checked = topMostState;
+                this.mnuShowFileSizeInKBytes.Checked = showFileSizeInKBytesState;
                 this.mnuSaveConfiguration.Checked = saveConfigurationState;
 
-                // Re-attached because the event list was disposed before the rebuild; without this
-                // line, closing the form would skip frmMain_FormClosing.
+                // Re-attached because it was released before the rebuild; without this line,
+                // closing the form would skip frmMain_FormClosing.
                 this.FormClosing += frmMain_FormClosing;
 
                 this.UseWaitCursor = false;

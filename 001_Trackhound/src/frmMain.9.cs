@@ -198,8 +198,13 @@ namespace Trackhound
             MapiLibraryInstance = null;
             // The temporary folder is deleted only after the MAPI reference is released.
             Common.DeleteAppTemporaryFolder();
-            // Exit ends the message loop, so any scan still pumping through DoEvents stops.
-            Application.Exit();
+            // Exit ends the message loop, so any scan still pumping through DoEvents stops. Mono
+            // raises FormClosing again from Application.Exit, so that closing does not call it
+            // once more; otherwise closing calls itself until the stack overflows.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+            {
+                Application.Exit();
+            }
         }
 
         #region Designer Stuff
