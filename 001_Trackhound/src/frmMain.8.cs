@@ -628,6 +628,16 @@ namespace Trackhound
             }
         }
 
+        private void txtAddLeaveOutPattern_KeyUp(object sender, KeyEventArgs e)
+        {
+            // Mono closes the menu on Enter before the text box gets the key press, so the pattern
+            // is taken when the key comes up; after a handled key press the text box is empty.
+            if (e.KeyCode == Keys.Return && !string.IsNullOrEmpty(txtAddLeaveOutPattern.Text))
+            {
+                txtAddLeaveOutPattern_KeyPress(sender, new KeyPressEventArgs(Convert.ToChar(Keys.Return)));
+            }
+        }
+
         private void mnuRemovePattern_Click(object sender, EventArgs e)
         {
             ListViewExtensions.RemoveSelectedItems(lvwLeaveOutFilePattern);

@@ -282,6 +282,7 @@ namespace Trackhound
       resources.ApplyResources(this.txtAddLeaveOutPattern, "txtAddLeaveOutPattern");
       this.txtAddLeaveOutPattern.Name = "txtAddLeaveOutPattern";
       this.txtAddLeaveOutPattern.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtAddLeaveOutPattern_KeyPress);
+      this.txtAddLeaveOutPattern.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtAddLeaveOutPattern_KeyUp);
       // 
       // mnuRemovePattern
       // 
