@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DalnoZo;
+using MelteVan;
+using WelneVex;
+using Xunit;
+
+// The forms and the configuration file map are shared state of the program, so no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Trackhound.Tests
+{
+    public class SettingsTests
+    {
+        private const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        private static T Get<T>(frmMain form, string name)
+        {
+            return (T)typeof(frmMain).GetField(name, Members).GetValue(form);
+        }
+
+        private static void Call(frmMain form, string name, params object[] args)
+        {
+            typeof(frmMain).GetMethod(name, Members).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// A new main window as after a start of the program: the last shown classification is
+        /// the form's static state, so it is reset as a new process would have it.
+        /// </summary>
+        private static frmMain NewForm()
+        {
+            typeof(frmMain).GetField("lastClassificationSelectedIndex", Members).SetValue(null, -1);
+            return new frmMain();
+        }
+
+        [Fact]
+        public void SettingsWithStarBarAndSpaceComeBackInANewForm()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
+            frmMain form = NewForm();
+            Get<TextBox>(form, "txtPattern").Text = "*.doc";
+            Get<ToolStripMenuItem>(form, "mnuTopMost").Checked = true;
+            Call(form, "AddItemToLeaveOutFilePatternList", "my file*.bak", true);
+            Call(form, "AddItemToLeaveOutFilePatternList", "*.tmp", false);
+            Call(form, "AddItemToPathFavoritesList", @"\\Mailbox\Sent Items", "EID1", "SID1", true);
+            Call(form, "AddClassificationItem");
+            Get<TextBox>(form, "txtSearchExpressions").Text = "total|sum\r\ninvoice *4711";
+            Call(form, "SaveLastContentSearchConfiguration");
+            Call(form, "SaveConfiguration");
+            form.Dispose();
+
+            frmMain read = NewForm();
+            Assert.Equal("*.doc", Get<TextBox>(read, "txtPattern").Text);
+            Assert.True(Get<ToolStripMenuItem>(read, "mnuTopMost").Checked);
+            Assert.Equal(new[] { "*.tmp:False", "my file*.bak:True" },
+                Get<ListView>(read, "lvwLeaveOutFilePattern").Items.Cast<ListViewItem>().Select(i => i.Text + ":" + i.Checked).OrderBy(t => t));
+            ListViewItem favourite = Get<ListView>(read, "lvwPathFavorites").Items.Cast<ListViewItem>().Single();
+            Assert.Equal(@"\\Mailbox\Sent Items|EID1|SID1|True", favourite.Text + "|" + favourite.Tag + "|" + favourite.Checked);
+            CCBoxItem classification = (CCBoxItem)Get<PrideRio>(read, "cmbClassification").Items.Cast<object>().Single();
+            Assert.Equal(new[] { "total|sum", "invoice *4711" }, ((IContentSearchConfiguration)classification.Value).SearchExpressionList);
+            read.Dispose();
+        }
+
+        [Fact]
+        public void ClassificationKeepsItsExpressionsAfterASwitchAndBack()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
+            frmMain form = NewForm();
+            TextBox expressions = Get<TextBox>(form, "txtSearchExpressions");
+            Call(form, "AddClassificationItem");
+            expressions.Text = "alpha\r\nbeta gamma";
+            Get<CheckBox>(form, "chkCaseSensitive").Checked = true;
+            Call(form, "AddClassificationItem");
+            expressions.Text = "other";
+
+            PrideRio classifications = Get<PrideRio>(form, "cmbClassification");
+            classifications.SelectedIndex = 0;
+            Assert.Equal(new[] { "alpha", "beta gamma" }, expressions.Lines.Where(l => l.Length > 0));
+            Assert.True(Get<CheckBox>(form, "chkCaseSensitive").Checked);
+            classifications.SelectedIndex = 1;
+            Assert.Equal("other", expressions.Text.Trim());
+            Assert.False(Get<CheckBox>(form, "chkCaseSensitive").Checked);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ClearedClassificationGroupsAreGoneFromTheFile()
+        {
+            ConfigFunctions.MappedConfigFile = Path.Combine(LibraryTests.NewFolder(), "groups.config");
+            Assert.True(ConfigFunctions.SetCustomSetting("Main", "Language", "de", true));
+            foreach (string group in new[] { "ContentSearch1", "ContentSearch2" })
+            {
+                Assert.True(ConfigFunctions.AddSectionToGroup(group, "SearchExpressions", true));
+                Assert.True(ConfigFunctions.SetCustomSettings(group + "/SearchExpressions", new NameValueCollection { { "Row1", "a b" } }, true));
+            }
+
+            Assert.True(ConfigFunctions.ClearGroups("ContentSearch", true));
+            Assert.Empty(ConfigFunctions.GetGroups("ContentSearch", true));
+            Assert.Equal("de", ConfigFunctions.ReadCustomSetting("Main", "Language", true));
+        }
+    }
+}
