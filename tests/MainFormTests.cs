@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using OlDefaultFolders = CydeTro.OlDefaultFolders;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -17,9 +19,10 @@ namespace Trackhound.Tests
         public void ProgramStartsTheMainFormWithTheDefaultFolders()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Trackhound.exe");
+            string folder = Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location);
+            string exe = Path.Combine(folder, "Trackhound.exe");
             AppDomain domain = AppDomain.CreateDomain("Trackhound", null,
-                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" });
+                new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = exe + ".config" });
             var program = new Thread(() => domain.ExecuteAssembly(exe));
             program.Start();
             for (int i = 0; i < 600 && domain.GetData("folders") == null; i++)
@@ -27,12 +30,13 @@ namespace Trackhound.Tests
                 Thread.Sleep(100);
                 domain.DoCallBack(ReadFolderList);
             }
-            string[] folders = (string[])domain.GetData("folders");
+            int[] folders = (int[])domain.GetData("folders");
             domain.DoCallBack(CloseMainForm);
             Assert.True(program.Join(30000));
             AppDomain.Unload(domain);
 
-            Assert.Equal(new[] { "Posteingang", "Gesendete Elemente", "Postausgang", "Entwürfe", "Gelöschte Elemente", "Junk-E-Mail" }.OrderBy(f => f), folders.OrderBy(f => f));
+            Assert.Equal(new[] { OlDefaultFolders.olFolderDeletedItems, OlDefaultFolders.olFolderOutbox, OlDefaultFolders.olFolderSentMail,
+                OlDefaultFolders.olFolderInbox, OlDefaultFolders.olFolderDrafts, OlDefaultFolders.olFolderJunk }.Cast<int>(), folders.OrderBy(f => f));
         }
 
         private static void ReadFolderList()
@@ -41,7 +45,7 @@ namespace Trackhound.Tests
             if (form != null && form.Visible)
             {
                 var folders = (ComboBox)form.Controls.Find("cmbPathFolder", true).Single();
-                AppDomain.CurrentDomain.SetData("folders", folders.Items.Cast<object>().Select(folders.GetItemText).ToArray());
+                AppDomain.CurrentDomain.SetData("folders", folders.Items.Cast<KeyValuePair<int, string>>().Select(folder => folder.Key).ToArray());
             }
         }
 

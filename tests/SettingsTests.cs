@@ -14,9 +14,24 @@ using Xunit;
 
 namespace Trackhound.Tests
 {
-    public class SettingsTests
+    public class SettingsTests : IDisposable
     {
         private const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>
+        /// A main window stays subscribed to the search libraries' static events, as it does for
+        /// the whole life of the program; the forms of a test leave with the test.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (Type type in new[] { typeof(CydeTro.Common), typeof(MelteVan.Common), typeof(ArchiveFileSearch) })
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.NonPublic | BindingFlags.Static).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+                {
+                    field.SetValue(null, null);
+                }
+            }
+        }
 
         private static T Get<T>(frmMain form, string name)
         {
