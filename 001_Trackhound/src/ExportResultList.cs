@@ -320,6 +320,14 @@ namespace Trackhound
 
          try
          {
+            // Mono has no OLE DB: its OleDbConnection throws from the constructor and again from
+            // the finalizer, which ends the process. No connection is made there, and the export
+            // fails to the caller as a failed open does.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+               throw new PlatformNotSupportedException();
+            }
+
             connection = new OleDbConnection();
             if (connection != null)
             {

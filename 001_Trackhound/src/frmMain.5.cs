@@ -280,6 +280,9 @@ namespace Trackhound
                 }
             }
 
+            // Every search builds the list again; the handler is subscribed once, so a click
+            // toggles the sort direction once.
+            lvwResult.ColumnClick -= lvwResult_ColumnClick;
             lvwResult.ColumnClick += lvwResult_ColumnClick;
 
             lvwResult.EndUpdate();

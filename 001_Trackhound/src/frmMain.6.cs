@@ -308,9 +308,9 @@ namespace Trackhound
 
                         if (!string.IsNullOrEmpty(resultDestinationFilePath))
                         {
-                            // Invalid characters are replaced on the full path the dialog
-                            // returned, so the drive colon and the separators go through this too.
-                            resultDestinationFilePath = FileFunctions.ReplaceInvalidChars(resultDestinationFilePath);
+                            // Invalid characters are replaced in the file name only, so the folder
+                            // the dialog returned keeps its drive colon and separators.
+                            resultDestinationFilePath = Path.Combine(Path.GetDirectoryName(resultDestinationFilePath), FileFunctions.ReplaceInvalidChars(Path.GetFileName(resultDestinationFilePath)));
 
                             this.UseWaitCursor = true;
 

@@ -278,11 +278,10 @@ namespace Trackhound
                 maxSteps = e.ItemCount;
                 actStep = e.CurrentItem;
 
-                // Value is set before Maximum. If CurrentItem is greater than the old Maximum,
-                // ProgressBar throws ArgumentOutOfRangeException, so on a new, larger count the
-                // order matters.
-                StatusProgressBar.Value = actStep;
+                // Maximum is set before Value, so a CurrentItem above the old Maximum (100 at
+                // first) does not make ProgressBar throw ArgumentOutOfRangeException.
                 StatusProgressBar.Maximum = maxSteps;
+                StatusProgressBar.Value = actStep;
                 StatusProgressBar.Visible = true;
             }
             else
@@ -707,6 +706,10 @@ namespace Trackhound
             ListViewItem selItem = null;
 
             selItem = this.lvwResult.SelectedItems[0];
+            if (DeleteFileObject(GetFilenameFromResultlist(selItem), false))
+            {
+                selItem.Remove();
+            }
         }
 
         private void mnuRemoveListEntry_Click(object sender, EventArgs e)
@@ -726,6 +729,7 @@ namespace Trackhound
         private void mnuShowFileProperties_Click(object sender, EventArgs e)
         {
             string selectedText = string.Empty;
+            CommonDialogs.ShowFileProperties(GetFilenameFromResultlist(this.lvwResult.SelectedItems[0]));
         }
 
         private void cmbClassification_SelectedIndexChanged(object sender, EventArgs e)
