@@ -1,7 +1,11 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using CydeTro;
 using MelteVan;
 using Xunit;
 
@@ -9,7 +13,8 @@ namespace Trackhound.Tests
 {
     /// <summary>
     /// Report > Save as, as frmMain.ExportListviewIntoFile runs it: a table from the result list's
-    /// columns and rows, written by the exporter of the chosen type.
+    /// columns and rows, written by the exporter of the chosen type. Export, as
+    /// frmMain.ExportMessagesIntoFiles runs it once the folder is chosen.
     /// </summary>
     public class ResultListTests
     {
@@ -63,6 +68,75 @@ namespace Trackhound.Tests
             GC.Collect();
             GC.WaitForPendingFinalizers();
             Assert.False(File.Exists(file));
+        }
+
+        /// <summary>
+        /// Trackhound.exe runs in an application domain of its own. Its result list is built as
+        /// StartSearch builds it (InitializeHitList, then Inbox and Sent Items read through CydeTro,
+        /// whose events the form's handlers turn into rows); each row then goes through
+        /// ExportResultListItem as Export sends it.
+        /// </summary>
+        [Fact]
+        public void ExportOfTwoHitsFromTwoFoldersWritesTwoFilesIntoTwoSubfolders()
+        {
+            string store = Path.Combine(LibraryTests.NewFolder(), "Anna");
+            string target = LibraryTests.NewFolder();
+            foreach (string folder in new[] { "Inbox", "Sent Items" })
+            {
+                Directory.CreateDirectory(Path.Combine(store, folder));
+                File.WriteAllText(Path.Combine(store, folder, "mail.eml"), "From: Ben <ben@example.org>\r\nSubject: Offer: " + folder
+                    + "\r\nDate: Mon, 07 Dec 2026 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nHello\r\n");
+            }
+
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Trackhound.exe");
+            AppDomain domain = AppDomain.CreateDomain("Export", null,
+                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" });
+            var program = new Thread(() => domain.ExecuteAssembly(exe));
+            program.Start();
+            domain.SetData("store", store);
+            domain.SetData("target", target);
+            for (int i = 0; i < 600 && domain.GetData("exported") == null; i++)
+            {
+                Thread.Sleep(100);
+                domain.DoCallBack(SearchAndExport);
+            }
+            Assert.True(program.Join(30000));
+            AppDomain.Unload(domain);
+
+            Assert.Equal(new[] { "Inbox", "Sent Items" }, Directory.GetDirectories(target).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal("Offer_ Inbox.msg", Path.GetFileName(Directory.GetFiles(Path.Combine(target, "Inbox")).Single()));
+            Assert.Equal("Offer_ Sent Items.msg", Path.GetFileName(Directory.GetFiles(Path.Combine(target, "Sent Items")).Single()));
+        }
+
+        private static void SearchAndExport()
+        {
+            frmMain form = System.Windows.Forms.Application.OpenForms.OfType<frmMain>().FirstOrDefault();
+            if (form != null && form.Visible)
+            {
+                form.Invoke((Action)(() =>
+                {
+                    CydeTro.Common mapi = new CydeTro.Common();
+                    MethodInfo export = typeof(frmMain).GetMethod("ExportResultListItem", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                    typeof(frmMain).GetMethod("InitializeHitList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    Environment.SetEnvironmentVariable("TRACKHOUND_MAILSTORE", (string)AppDomain.CurrentDomain.GetData("store"));
+                    mapi.Logon(string.Empty, string.Empty, true, ConnectType.Outlook);
+                    foreach (OlDefaultFolders folderType in new[] { OlDefaultFolders.olFolderInbox, OlDefaultFolders.olFolderSentMail })
+                    {
+                        MAPIFolder folder = mapi.GetDefaultFolder(folderType);
+                        mapi.ReadFolder(ref folder, false);
+                    }
+                    mapi.Logoff();
+
+                    foreach (ListViewItem row in ((ListView)form.Controls.Find("lvwResult", true).Single()).Items)
+                    {
+                        export.Invoke(form, new object[] { row, AppDomain.CurrentDomain.GetData("target"), true });
+                    }
+                    AppDomain.CurrentDomain.SetData("exported", true);
+                    form.Close();
+                }));
+            }
         }
     }
 }

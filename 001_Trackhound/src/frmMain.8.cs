@@ -729,7 +729,16 @@ namespace Trackhound
         private void mnuShowFileProperties_Click(object sender, EventArgs e)
         {
             string selectedText = string.Empty;
-            CommonDialogs.ShowFileProperties(GetFilenameFromResultlist(this.lvwResult.SelectedItems[0]));
+
+            // Mono has no shell32: the call throws there, and the sheet fails to show as silently as
+            // a failed ShellExecuteEx does.
+            try
+            {
+                CommonDialogs.ShowFileProperties(GetFilenameFromResultlist(this.lvwResult.SelectedItems[0]));
+            }
+            catch
+            {
+            }
         }
 
         private void cmbClassification_SelectedIndexChanged(object sender, EventArgs e)
