@@ -89,9 +89,10 @@ namespace Trackhound.Tests
             }
 
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Trackhound.exe");
+            string testFolder = Path.GetDirectoryName(typeof(ResultListTests).Assembly.Location);
+            string exe = Path.Combine(testFolder, "Trackhound.exe");
             AppDomain domain = AppDomain.CreateDomain("Export", null,
-                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = exe + ".config" });
+                new AppDomainSetup { ApplicationBase = testFolder, ConfigurationFile = exe + ".config" });
             var program = new Thread(() => domain.ExecuteAssembly(exe));
             program.Start();
             domain.SetData("store", store);
