@@ -298,6 +298,7 @@ namespace DalnoZo
 
                 dropdown.Size   = new Size(this.Size.Width, (dropdown.List.ItemHeight * itemsToShow) + 2);
                 dropdown.Show(this);
+                dropdown.List.TopIndex = 0;
             }
         }
 
@@ -644,7 +645,7 @@ namespace DalnoZo
                 this.ClientSize = new System.Drawing.Size(47, 16);
                 this.ControlBox = false;
                 this.Controls.Add(this.checkedListBox);
-                this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+                this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
                 this.MinimizeBox = false;
                 this.Name = "comboBoxParent";
                 this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
