@@ -614,25 +614,12 @@ namespace CydeTro
         /// </summary>
         private static Type GetRegisteredType(string progId)
         {
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            return FindLoadedType(type =>
             {
-                try
-                {
-                    foreach (Type type in assembly.GetTypes())
-                    {
-                        System.Runtime.InteropServices.ProgIdAttribute progIdAttribute = (System.Runtime.InteropServices.ProgIdAttribute)
-                            Attribute.GetCustomAttribute(type, typeof(System.Runtime.InteropServices.ProgIdAttribute));
-                        if (progIdAttribute != null && progIdAttribute.Value == progId)
-                        {
-                            return type;
-                        }
-                    }
-                }
-                catch (ReflectionTypeLoadException)
-                {
-                }
-            }
-            return null;
+                System.Runtime.InteropServices.ProgIdAttribute progIdAttribute = (System.Runtime.InteropServices.ProgIdAttribute)
+                    Attribute.GetCustomAttribute(type, typeof(System.Runtime.InteropServices.ProgIdAttribute));
+                return progIdAttribute != null && progIdAttribute.Value == progId;
+            });
         }
 
         /// <summary>
@@ -648,21 +635,30 @@ namespace CydeTro
             catch (PlatformNotSupportedException)
             {
                 comActivationMissing = true;
-                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                return FindLoadedType(type => type.IsClass && type.GUID == clsid
+                    && Attribute.IsDefined(type, typeof(System.Runtime.InteropServices.GuidAttribute)));
+            }
+        }
+
+        /// <summary>
+        /// The first type of the loaded assemblies that matches; null when none does.
+        /// </summary>
+        private static Type FindLoadedType(Func<Type, bool> match)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                try
                 {
-                    try
+                    foreach (Type type in assembly.GetTypes())
                     {
-                        foreach (Type type in assembly.GetTypes())
+                        if (match(type))
                         {
-                            if (type.IsClass && type.GUID == clsid && Attribute.IsDefined(type, typeof(System.Runtime.InteropServices.GuidAttribute)))
-                            {
-                                return type;
-                            }
+                            return type;
                         }
                     }
-                    catch (ReflectionTypeLoadException)
-                    {
-                    }
+                }
+                catch (ReflectionTypeLoadException)
+                {
                 }
             }
             return null;
