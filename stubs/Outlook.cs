@@ -248,6 +248,18 @@ namespace Outlook
             get { return Store.ToId(this.relativePath); }
         }
 
+        /// <summary>
+        /// The folder above; null for a top folder of the store.
+        /// </summary>
+        public Folder Parent
+        {
+            get
+            {
+                string parentPath = Path.GetDirectoryName(this.relativePath);
+                return string.IsNullOrEmpty(parentPath) ? null : new Folder(this.storePath, parentPath);
+            }
+        }
+
         public string StoreID
         {
             get { return Store.ToId(this.storePath); }
