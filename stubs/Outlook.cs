@@ -278,7 +278,7 @@ namespace Outlook
             get { return this.FolderPath; }
         }
 
-        public Folders Folders
+        public Collection<Folder> Folders
         {
             get
             {
@@ -288,7 +288,7 @@ namespace Outlook
                 {
                     folders.Add(new Folder(this.storePath, Path.Combine(this.relativePath, Path.GetFileName(directory))));
                 }
-                return new Folders(folders);
+                return new Collection<Folder>(folders);
             }
         }
 
@@ -305,26 +305,27 @@ namespace Outlook
     }
 
     /// <summary>
-    /// Subfolders of a folder; Item is 1-based.
+    /// A collection of the client, such as the subfolders of a folder or the attachments of an
+    /// item; Item is 1-based.
     /// </summary>
     [DefaultMember("Item")]
-    public class Folders
+    public class Collection<T>
     {
-        private List<Folder> folders;
+        private List<T> entries;
 
-        internal Folders(List<Folder> folders)
+        internal Collection(List<T> entries)
         {
-            this.folders = folders;
+            this.entries = entries;
         }
 
         public int Count
         {
-            get { return this.folders.Count; }
+            get { return this.entries.Count; }
         }
 
-        public Folder Item(int index)
+        public T Item(int index)
         {
-            return this.folders[index - 1];
+            return this.entries[index - 1];
         }
     }
 

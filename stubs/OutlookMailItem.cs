@@ -94,9 +94,9 @@ namespace Outlook
             get { return this.message.TextBody ?? this.message.HtmlBody ?? string.Empty; }
         }
 
-        public Attachments Attachments
+        public Collection<Attachment> Attachments
         {
-            get { return new Attachments(this.message.Attachments.Select(part => new Attachment(part)).ToList()); }
+            get { return new Collection<Attachment>(this.message.Attachments.Select(part => new Attachment(part)).ToList()); }
         }
 
         /// <summary>
@@ -138,30 +138,6 @@ namespace Outlook
         private static string GetNames(InternetAddressList addresses)
         {
             return string.Join("; ", addresses.Mailboxes.Select(mailbox => string.IsNullOrEmpty(mailbox.Name) ? mailbox.Address : mailbox.Name));
-        }
-    }
-
-    /// <summary>
-    /// Attachments of a mail item; Item is 1-based.
-    /// </summary>
-    [DefaultMember("Item")]
-    public class Attachments
-    {
-        private List<Attachment> attachments;
-
-        internal Attachments(List<Attachment> attachments)
-        {
-            this.attachments = attachments;
-        }
-
-        public int Count
-        {
-            get { return this.attachments.Count; }
-        }
-
-        public Attachment Item(int index)
-        {
-            return this.attachments[index - 1];
         }
     }
 
