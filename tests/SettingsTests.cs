@@ -103,6 +103,35 @@ namespace Trackhound.Tests
             form.Dispose();
         }
 
+        /// <summary>
+        /// Options > Language > Deutsch rebuilds the controls with the German texts.
+        /// </summary>
+        [Fact]
+        public void LanguageSwitchTurnsTheTextsGermanAndKeepsWhatTheUserSet()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
+            frmMain form = NewForm();
+            Get<TextBox>(form, "txtPattern").Text = "*.pdf";
+            Get<CheckBox>(form, "chkSearchInSubfolders").Checked = true;
+            Call(form, "AddItemToLeaveOutFilePatternList", "x*", true);
+            Call(form, "AddClassificationItem");
+            Get<TextBox>(form, "txtSearchExpressions").Text = "invoice";
+            ToolStripTextBox droppedTextBox = Get<ToolStripTextBox>(form, "txtAddLeaveOutPattern");
+
+            Get<ToolStripMenuItem>(form, "mnuLanguageGerman").PerformClick();
+
+            Assert.Equal("&Datei", Get<ToolStripMenuItem>(form, "mnuFile").Text);
+            Assert.Equal("Unterordner durchsuchen", Get<CheckBox>(form, "chkSearchInSubfolders").Text);
+            Assert.True(Get<ToolStripMenuItem>(form, "mnuLanguageGerman").Checked);
+            Assert.Equal("*.pdf", Get<TextBox>(form, "txtPattern").Text);
+            Assert.True(Get<CheckBox>(form, "chkSearchInSubfolders").Checked);
+            Assert.Equal("x*", Get<ListView>(form, "lvwLeaveOutFilePattern").Items.Cast<ListViewItem>().Single().Text);
+            Assert.Equal("invoice", Get<TextBox>(form, "txtSearchExpressions").Text.Trim());
+            // Left to the finalizer, it would be laid out with a released font and end the process.
+            Assert.True(droppedTextBox.IsDisposed);
+            form.Dispose();
+        }
+
         [Fact]
         public void ClearedClassificationGroupsAreGoneFromTheFile()
         {

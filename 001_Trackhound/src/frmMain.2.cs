@@ -176,8 +176,16 @@ namespace Trackhound
 
                 // Removing all controls and rebuilding them with InitializeComponent is what
                 // applies the new language resources; every value the user set must therefore be
-                // captured above this line, or it is lost.
+                // captured above this line, or it is lost. What the rebuild drops is disposed
+                // while its fonts are alive; on Mono the finalizer would lay it out later and fail.
+                Control[] oldControls = new Control[this.Controls.Count];
+                this.Controls.CopyTo(oldControls, 0);
                 this.Controls.Clear();
+                Array.ForEach(oldControls, control => control.Dispose());
+                this.components.Dispose();
+                // Mono's context menus are not in the components and do not dispose their drop-downs.
+                this.txtAddLeaveOutPattern.Dispose();
+                this.txtRenameFile.Dispose();
                 // The closing handler is released here, so FormClosing has to be subscribed again
                 // at the end of this method. The form's whole event list is kept: on Mono it also
                 // holds the handler that ends the program when the main form closes.
