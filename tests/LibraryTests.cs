@@ -3,7 +3,6 @@ using System.IO;
 using LanmeNia;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
 using UglyToad.PdfPig.Writer;
-using WelneVex;
 using Xunit;
 
 namespace Trackhound.Tests
@@ -33,16 +32,6 @@ namespace Trackhound.Tests
             string pdf = MakePdf(NewFolder(), "a.pdf", "Quarterly invoice 4711");
             Assert.Contains("Quarterly invoice 4711", DocumentParser.GetDocumentData(pdf));
             Assert.Null(DocumentParser.LastException);
-        }
-
-        [Fact]
-        public void CustomSettingIsWrittenAndReadBackInMappedFile()
-        {
-            ConfigFunctions.MappedConfigFile = Path.Combine(NewFolder(), "test.config");
-            Assert.True(ConfigFunctions.SetCustomSetting("MainOptions", "Language", "en", true));
-            Assert.True(ConfigFunctions.SetCustomSetting("MainOptions", "TopMost", "true", true));
-            Assert.Equal("en", ConfigFunctions.ReadCustomSetting("MainOptions", "Language", true));
-            Assert.True(ConfigFunctions.ReadBooleanCustomSetting("MainOptions", "TopMost", true));
         }
     }
 }

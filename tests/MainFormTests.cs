@@ -13,10 +13,10 @@ namespace Trackhound.Tests
     {
         /// <summary>
         /// Runs Trackhound.exe's Main in an application domain of its own, as a start from the
-        /// command line does, and reads the folder list of the main window once it is shown.
+        /// command line does, calls read in it until read has stored a value under key once the
+        /// main window is shown, closes the window and returns the value.
         /// </summary>
-        [Fact]
-        public void ProgramStartsTheMainFormWithTheDefaultFolders()
+        private static object RunProgram(CrossAppDomainDelegate read, string key)
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
             string folder = Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location);
@@ -25,18 +25,46 @@ namespace Trackhound.Tests
                 new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = exe + ".config" });
             var program = new Thread(() => domain.ExecuteAssembly(exe));
             program.Start();
-            for (int i = 0; i < 600 && domain.GetData("folders") == null; i++)
+            for (int i = 0; i < 600 && domain.GetData(key) == null; i++)
             {
                 Thread.Sleep(100);
-                domain.DoCallBack(ReadFolderList);
+                domain.DoCallBack(read);
             }
-            int[] folders = (int[])domain.GetData("folders");
+            object value = domain.GetData(key);
             domain.DoCallBack(CloseMainForm);
             Assert.True(program.Join(30000));
             AppDomain.Unload(domain);
+            return value;
+        }
+
+        [Fact]
+        public void ProgramStartsTheMainFormWithTheDefaultFolders()
+        {
+            int[] folders = (int[])RunProgram(ReadFolderList, "folders");
 
             Assert.Equal(new[] { OlDefaultFolders.olFolderDeletedItems, OlDefaultFolders.olFolderOutbox, OlDefaultFolders.olFolderSentMail,
                 OlDefaultFolders.olFolderInbox, OlDefaultFolders.olFolderDrafts, OlDefaultFolders.olFolderJunk }.Cast<int>(), folders.OrderBy(f => f));
+        }
+
+        /// <summary>
+        /// Info > Documentation opens the user guide of the language; both lie beside the program.
+        /// </summary>
+        [Fact]
+        public void DocumentationFindsTheUserGuideOfEachLanguageBesideTheProgram()
+        {
+            string folder = Path.GetDirectoryName(typeof(MainFormTests).Assembly.Location);
+            string[] guides = (string[])RunProgram(ReadUserGuides, "guides");
+
+            Assert.Equal(new[] { Path.Combine(folder, "de", "Trackhound.de.pdf"), Path.Combine(folder, "en", "Trackhound.en.pdf") }, guides);
+            Assert.All(guides, guide => Assert.True(File.Exists(guide)));
+        }
+
+        private static void ReadUserGuides()
+        {
+            if (Application.OpenForms.OfType<frmMain>().Any(form => form.Visible))
+            {
+                AppDomain.CurrentDomain.SetData("guides", new[] { "de", "en" }.Select(WelneVex.ResourceFunctions.GetUserGuideFilename).ToArray());
+            }
         }
 
         private static void ReadFolderList()

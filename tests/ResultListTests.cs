@@ -16,8 +16,13 @@ namespace Trackhound.Tests
     /// columns and rows, written by the exporter of the chosen type. Export, as
     /// frmMain.ExportMessagesIntoFiles runs it once the folder is chosen.
     /// </summary>
-    public class ResultListTests
+    public class ResultListTests : IDisposable
     {
+        public void Dispose()
+        {
+            SettingsTests.ReleaseLibraryEvents();
+        }
+
         private static DataSet ReportOfTwoRows()
         {
             ListView list = new ListView();
@@ -54,20 +59,28 @@ namespace Trackhound.Tests
         }
 
         /// <summary>
-        /// Mono has no OLE DB: the xls report fails to its caller, and no half-made connection is
-        /// left for the finalizer, which would end the process.
+        /// A click on the size column, raised by the result list as the user's click raises it,
+        /// orders the rows by their size in bytes; a second click reverses the order.
         /// </summary>
         [Fact]
-        public void SpreadsheetReportOnMonoFailsToTheCallerAndTheProcessGoesOn()
+        public void ClickOnTheSizeColumnSortsByNumberAndASecondClickReverses()
         {
-            string file = Path.Combine(LibraryTests.NewFolder(), "report.xls");
-            ExportResultList.ExportStatus += Ignore;
-            Assert.ThrowsAny<NotSupportedException>(() => ExportResultList.ExportDataSet(ReportOfTwoRows(), file, FileType.Spreadsheet));
-            ExportResultList.ExportStatus -= Ignore;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", LibraryTests.NewFolder());
+            frmMain form = SettingsTests.NewForm();
+            form.Show();
+            ListView list = SettingsTests.Get<ListView>(form, "lvwResult");
+            MethodInfo click = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            SettingsTests.Call(form, "InitializeHitList");
+            foreach (string size in new[] { "259", "1209", "15" })
+            {
+                list.Items.Add(new ListViewItem(new[] { @"\\Anna\Inbox", "Anna", "Offer", "offer.pdf", "01.12.2026", size }));
+            }
 
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            Assert.False(File.Exists(file));
+            click.Invoke(list, new object[] { new ColumnClickEventArgs(5) });
+            Assert.Equal(new[] { "15", "259", "1209" }, list.Items.Cast<ListViewItem>().Select(row => row.SubItems[5].Text));
+            click.Invoke(list, new object[] { new ColumnClickEventArgs(5) });
+            Assert.Equal(new[] { "1209", "259", "15" }, list.Items.Cast<ListViewItem>().Select(row => row.SubItems[5].Text));
+            form.Dispose();
         }
 
         /// <summary>

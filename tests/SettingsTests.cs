@@ -24,6 +24,11 @@ namespace Trackhound.Tests
         /// </summary>
         public void Dispose()
         {
+            ReleaseLibraryEvents();
+        }
+
+        internal static void ReleaseLibraryEvents()
+        {
             foreach (Type type in new[] { typeof(CydeTro.Common), typeof(MelteVan.Common), typeof(ArchiveFileSearch) })
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.NonPublic | BindingFlags.Static).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
@@ -33,12 +38,12 @@ namespace Trackhound.Tests
             }
         }
 
-        private static T Get<T>(frmMain form, string name)
+        internal static T Get<T>(frmMain form, string name)
         {
             return (T)typeof(frmMain).GetField(name, Members).GetValue(form);
         }
 
-        private static void Call(frmMain form, string name, params object[] args)
+        internal static void Call(frmMain form, string name, params object[] args)
         {
             typeof(frmMain).GetMethod(name, Members).Invoke(form, args);
         }
@@ -47,7 +52,7 @@ namespace Trackhound.Tests
         /// A new main window as after a start of the program: the last shown classification is
         /// the form's static state, so it is reset as a new process would have it.
         /// </summary>
-        private static frmMain NewForm()
+        internal static frmMain NewForm()
         {
             typeof(frmMain).GetField("lastClassificationSelectedIndex", Members).SetValue(null, -1);
             return new frmMain();
