@@ -122,6 +122,12 @@ namespace Trackhound.Tests
             Call(form, "AddClassificationItem");
             Get<TextBox>(form, "txtSearchExpressions").Text = "invoice";
             ToolStripTextBox droppedTextBox = Get<ToolStripTextBox>(form, "txtAddLeaveOutPattern");
+            form.Show();
+            Call(form, "InitializeHitList");
+            foreach (string user in new[] { "Anna", "Ben", "Carl" })
+            {
+                Get<ListView>(form, "lvwResult").Items.Add(new ListViewItem(new[] { @"\\Max\Inbox", user, "Offer", "offer.pdf", "01.12.2026", "12" }) { Tag = user });
+            }
 
             Get<ToolStripMenuItem>(form, "mnuLanguageGerman").PerformClick();
 
@@ -132,6 +138,11 @@ namespace Trackhound.Tests
             Assert.True(Get<CheckBox>(form, "chkSearchInSubfolders").Checked);
             Assert.Equal("x*", Get<ListView>(form, "lvwLeaveOutFilePattern").Items.Cast<ListViewItem>().Single().Text);
             Assert.Equal("invoice", Get<TextBox>(form, "txtSearchExpressions").Text.Trim());
+            ListViewItem[] hits = Get<ListView>(form, "lvwResult").Items.Cast<ListViewItem>().ToArray();
+            Assert.Equal(new[] { "Anna", "Ben", "Carl" }, hits.Select(hit => hit.SubItems[1].Text));
+            Assert.Equal(new object[] { "Anna", "Ben", "Carl" }, hits.Select(hit => hit.Tag));
+            // Each kept cell is placed in its own row, not where the row of the list it was kept in stood.
+            Assert.All(hits, hit => Assert.All(hit.SubItems.Cast<ListViewItem.ListViewSubItem>(), cell => Assert.Equal(hit.Bounds.Y, cell.Bounds.Y)));
             // Left to the finalizer, it would be laid out with a released font and end the process.
             Assert.True(droppedTextBox.IsDisposed);
             form.Dispose();

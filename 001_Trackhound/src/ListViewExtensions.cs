@@ -92,14 +92,25 @@ namespace Trackhound
       }
 
       /// <summary>
-      /// The target gets clones appended to what it already holds; it is not cleared first.
+      /// The target gets copies appended to what it already holds; it is not cleared first.
       /// </summary>
       public static void CreateClone(this ListView sourceListView,
                                      ref ListView targetListView)
       {
          foreach (ListViewItem item in sourceListView.Items)
          {
-            targetListView.Items.Add((ListViewItem)item.Clone());
+            // Built anew rather than by Clone, which on Mono leaves the copy's subitems owned by
+            // the original item, so they would be placed where the original row stands.
+            ListViewItem copy = new ListViewItem(item.Text, item.ImageIndex);
+            for (int index = 1; index < item.SubItems.Count; index++)
+            {
+               ListViewItem.ListViewSubItem subItem = item.SubItems[index];
+               copy.SubItems.Add(subItem.Text, subItem.ForeColor, subItem.BackColor, subItem.Font);
+            }
+            copy.Name = item.Name;
+            copy.Tag = item.Tag;
+            copy.Checked = item.Checked;
+            targetListView.Items.Add(copy);
          }
       }
 
