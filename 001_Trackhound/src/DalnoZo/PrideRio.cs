@@ -982,8 +982,8 @@ namespace DalnoZo
                 }
 
                 /// <summary>
-                /// curSelIndex, which GetSelectedItem reads, is updated only by clicks and
-                /// double-clicks.
+                /// curSelIndex, which GetSelectedItem reads, is updated by clicks, double-clicks
+                /// and when the editor opens.
                 /// </summary>
                 protected override void OnClick(EventArgs e)
                 {
@@ -1023,6 +1023,7 @@ namespace DalnoZo
 
                     if (selIndex >= 0)
                     {
+                        curSelIndex = selIndex;
                         itemName = this.GetItemText(Items[selIndex]);
                         Rectangle boundsRect = this.GetItemRectangle(selIndex);
                         itemHeight           = this.GetItemHeight(selIndex);
