@@ -137,7 +137,8 @@ namespace Trackhound
                     columnCounter < columnCount; 
                     columnCounter++)
                {
-                  dataRow[columnCounter] = item.SubItems[columnCounter].Text;
+                  dataRow[columnCounter] = (columnCounter < item.SubItems.Count) ?
+                                           item.SubItems[columnCounter].Text : string.Empty;
                }
                destinationTable.Rows.Add(dataRow);
                result = true;
@@ -167,6 +168,7 @@ namespace Trackhound
          string line = string.Empty;
          string data = string.Empty;
          string origData = string.Empty;
+         bool fileStarted = false;
 
          switch (fileType)
          {
@@ -205,9 +207,8 @@ namespace Trackhound
                   line = line + dataDelimiter + column.ColumnName + dataDelimiter + columnDelimiter;
                }
                line = line.Substring(0, line.Length - columnDelimiter.Length);
-               // Header lines build up across tables, so each table's first write puts all earlier
-               // headers back into the file.
-               completeLine = completeLine + line + "\r\n";
+               // Each table's header line is written before its rows.
+               completeLine = line + "\r\n";
 
                rowCounter = 0;
                rowCount = 0;
@@ -217,9 +218,17 @@ namespace Trackhound
                }
                if (rowCount > 0)
                {
-                  // Overwrites the file with the header lines and is only reached when the table
-                  // has rows, so an empty table produces no file.
-                  FileFunctions.WriteTextFile(fileName, completeLine, Encoding.Default);
+                  // The first table with rows overwrites the file, later tables append; this is
+                  // only reached when the table has rows, so an empty table produces no file.
+                  if (fileStarted)
+                  {
+                     FileFunctions.AppendTextInFile(fileName, completeLine, Encoding.Default);
+                  }
+                  else
+                  {
+                     FileFunctions.WriteTextFile(fileName, completeLine, Encoding.Default);
+                     fileStarted = true;
+                  }
 
                   foreach (DataRow dataRow in dataTable.Rows)
                   {
@@ -421,15 +430,15 @@ namespace Trackhound
                            // Parameters are cleared so the next row does not inherit this row's
                            // values.
                            oleDbCommand.Parameters.Clear();
-
-                           if(oleDbCommand.Transaction != null)
-                           {
-                              // The commit happens after the first row, and the transaction is not
-                              // renewed for later rows.
-                              oleDbCommand.Transaction.Commit();
-                           }
                         }
                      }
+                  }
+
+                  if(oleDbCommand.Transaction != null)
+                  {
+                     // The commit happens once after all tables, so a failure discards the whole
+                     // export.
+                     oleDbCommand.Transaction.Commit();
                   }
 
                   if (oleDbCommand != null)
@@ -440,7 +449,7 @@ namespace Trackhound
                }
             }
          }
-         catch (OleDbException ex)
+         catch (Exception ex)
          {
             MessageBox.Show(ex.Source + ": " + ex.Message);
             result = false;
@@ -527,8 +536,8 @@ namespace Trackhound
             {
                //Connection string for TXT files (tab separated files).
                dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;" +
-                                              "TEXT;" +
-                                              "DATABASE=\"{0}\"",
+                                              "Data Source=\"{0}\";" +
+                                              "Extended Properties=\"TEXT;HDR=YES;\"",
                                               Path.GetDirectoryName(fileName) + @"\");
                break;
             }
