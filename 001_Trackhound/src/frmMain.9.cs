@@ -182,6 +182,13 @@ namespace Trackhound
 
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // As with File > Exit, the window stays open while a search or an export runs; Abort
+            // ends it first.
+            if (searchProcessIsActive || exportProcessIsActive)
+            {
+                e.Cancel = true;
+                return;
+            }
             // The form is hidden first so that saving the settings and deleting the temporary
             // files happen without a visible, unresponsive window.
             this.Visible = false;
@@ -198,8 +205,8 @@ namespace Trackhound
             MapiLibraryInstance = null;
             // The temporary folder is deleted only after the MAPI reference is released.
             Common.DeleteAppTemporaryFolder();
-            // Exit ends the message loop, so any scan still pumping through DoEvents stops. Exit
-            // raises this event again; that call must not exit once more.
+            // Exit ends the message loop and raises this event again; that call must not exit
+            // once more.
             if (e.CloseReason != CloseReason.ApplicationExitCall)
             {
                 Application.Exit();
