@@ -168,10 +168,9 @@ namespace MelteVan
             if (ArchiveFileSearch.ExtractFile(ref foundItem))
             {
                 returnValue = SearchContentInFile(foundItem.Info);
-                // The result here reports whether the temporary copy was cleaned up. It replaces
-                // the match result from the line above, so callers get the deletion outcome, not
-                // whether content matched.
-                returnValue = DeleteTemporayFile(ref foundItem);
+                // The temporary copy is cleaned up here. Callers get the match result from the
+                // line above.
+                DeleteTemporayFile(ref foundItem);
             }
             return returnValue;
         }
@@ -182,9 +181,9 @@ namespace MelteVan
             if (MailContentSearch.ExtractAttachment(ref foundItem))
             {
                 returnValue = SearchContentInFile(foundItem.Info);
-                // As with archives, the returned value is the deletion outcome and replaces the
-                // match result.
-                returnValue = DeleteTemporayFile(ref foundItem);
+                // As with archives, the temporary copy is cleaned up and the match result is
+                // returned.
+                DeleteTemporayFile(ref foundItem);
             }
             return returnValue;
         }
@@ -236,6 +235,7 @@ namespace MelteVan
         public static bool SearchContentInText(object sourceObject, string textContent)
         {
             bool returnValue = false;
+            bool hitWasAccepted = false;
             bool fileContentIsValid = false;
             bool excludeMatchesByExpression = false;
             int indexPosition = 0;
@@ -268,8 +268,8 @@ namespace MelteVan
                     //
                     foreach (string expression in currentSearchConfiguration.SearchExpressionList)
                     {
-                        // Reset for each expression, so the method returns the outcome of the last
-                        // expression checked, not whether any hit was reported.
+                        // Reset for each expression. The method returns whether any hit was
+                        // accepted.
                         returnValue = false;
                         if (fileContentIsValid == true)
                         {
@@ -322,6 +322,7 @@ namespace MelteVan
 
                             if (returnValue == true)
                             {
+                                hitWasAccepted = true;
                                 // Inhaltsangabe erstellen (ausschneiden aus dem "Fileinhalt")
                                 if (currentSearchConfiguration.GetContentExcerpt)
                                 {
@@ -434,7 +435,7 @@ namespace MelteVan
                     }
                 }
             }
-            return returnValue;
+            return hitWasAccepted;
         }
 
         internal static bool SearchContentInString(FileItem fileObject, string fileContent)

@@ -172,12 +172,13 @@ namespace MelteVan
         }
 
         /// <summary>
-        /// Returns the result for the last expression tested only, not whether any expression
-        /// matched in the file; hits are reported through events.
+        /// Returns whether any expression was accepted as a hit in the file; hits are reported
+        /// through events.
         /// </summary>
         public static bool SearchContentInFile(FileItem fileObject)
         {
             bool contentFound = false;
+            bool hitWasAccepted = false;
             bool useCaseSensitivity = false;
             bool fileCouldNotBeRead = false;
             bool excludeItem;
@@ -373,6 +374,7 @@ namespace MelteVan
 
                                 if (contentFound)
                                 {
+                                    hitWasAccepted = true;
                                     matchCount++;
 
                                     // In all-expressions mode one item is raised once the match
@@ -422,7 +424,7 @@ namespace MelteVan
                 Common.RaiseEventFileCouldNotRead(fileObject, FileCouldNotReadError.FileNotExists);
             }
 
-            return contentFound;
+            return hitWasAccepted;
         }
 
         private static byte[] FileContentToByteArray(string fileName, FileType fileType, out Encoding detectedEncoding)
