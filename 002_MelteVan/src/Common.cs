@@ -263,6 +263,7 @@ namespace MelteVan
                     classification = currentSearchConfiguration.Classification;
                     fileContentIsValid = currentSearchConfiguration.UseCaseSensitivity;
                     foundExpressionsCounter = 0;
+                    lastFoundSearchExpression = string.Empty;
                     //
                     // Nun die einzelnen Suchbegriffe des Wrappers durchsuchen
                     //

@@ -271,6 +271,7 @@ namespace MelteVan
                             encodingName = currentContentSearchCongiguration.Classification;
                             useCaseSensitivity = currentContentSearchCongiguration.UseCaseSensitivity;
                             matchCount = 0;
+                            expressionFoundBefore = string.Empty;
 
                             foreach (string expressionToFind in currentContentSearchCongiguration.SearchExpressionList)
                             {

@@ -124,6 +124,7 @@ namespace MelteVan {
 								// set default value for found expression
 								//
 								zaehler = 0;
+								original_txt_expression = string.Empty;
 
 								//
 								// set case sensitivity on/off
@@ -425,7 +426,9 @@ namespace MelteVan {
 								switch (fileType) {
 									case FileType.DatabasedBase:
 										tableName = tableName.Replace("'", "");
-										sql = string.Format("SELECT * FROM [{0}]", tableName);
+										sql = String.Equals(tableName, Path.GetFileNameWithoutExtension(fileName), StringComparison.OrdinalIgnoreCase)
+											? string.Format("SELECT * FROM [{0}]", tableName)
+											: string.Empty;
 										break;
 									default:
 										// Quotes are stripped because spreadsheet sheet names can
