@@ -1188,7 +1188,7 @@ namespace MelteVan
                     // The pattern is lowered in WildcardToRegex, so IgnoreCase is needed to match
                     // upper case names.
                     RegexOptions options = RegexOptions.IgnoreCase | RegexOptions.Compiled;
-                    Match match = Regex.Match(fileName, pattern, options);
+                    Match match = Regex.Match(fileName, "^" + pattern + "$", options);
                     result = match.Success;
                 }
                 catch

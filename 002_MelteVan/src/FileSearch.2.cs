@@ -230,9 +230,9 @@ namespace MelteVan {
 				try {
 					pattern = WildcardToRegex(pattern);
 					
-					// The pattern is unanchored, so "*.tmp" also matches "x.tmp.bak"; a bad
+					// The pattern is anchored, so "*.tmp" matches whole file names only; a bad
 					// pattern counts as no match.
-					Match match = Regex.Match(fileName, pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
+					Match match = Regex.Match(fileName, "^" + pattern + "$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 					returnValue = match.Success;
 				} catch {
 				}

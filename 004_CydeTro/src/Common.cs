@@ -405,7 +405,7 @@ namespace CydeTro
                         this.SearchParameters.LeaveOutFilePatternRegEx = new List<string>();
                         foreach (var leaveOutFilePattern in this.SearchParameters.LeaveOutFilePattern)
                         {
-                            pattern = WildcardToRegex(leaveOutFilePattern);
+                            pattern = "^" + WildcardToRegex(leaveOutFilePattern) + "$";
                             this.SearchParameters.LeaveOutFilePatternRegEx.Add(pattern);
                         }
                     }
