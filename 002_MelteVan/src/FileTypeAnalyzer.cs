@@ -130,7 +130,7 @@ namespace MelteVan
             // chosen here, not their own type.
             dictionaryFileTypes.Add(".doc", FileType.WordDocument);
             dictionaryFileTypes.Add(".docx", FileType.WordDocumentOpenXml);
-            dictionaryFileTypes.Add(".docm", FileType.WordDocument);
+            dictionaryFileTypes.Add(".docm", FileType.WordDocumentOpenXml);
             dictionaryFileTypes.Add(".dot", FileType.WordDocument);
             dictionaryFileTypes.Add(".dotx", FileType.WordDocumentOpenXml);
             dictionaryFileTypes.Add(".dotm", FileType.WordDocumentOpenXml);
