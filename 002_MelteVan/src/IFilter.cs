@@ -68,8 +68,20 @@ namespace MelteVan
     internal struct PROPSPEC
     {
         public uint ulKind;
-        public uint propid;
-        public IntPtr lpwstr;
+        private PROPSPECUNION data;
+
+        public uint propid { get { return data.propid; } set { data.propid = value; } }
+
+        public IntPtr lpwstr { get { return data.lpwstr; } set { data.lpwstr = value; } }
+
+        [StructLayout(LayoutKind.Explicit)]
+        private struct PROPSPECUNION
+        {
+            [FieldOffset(0)]
+            public uint propid;
+            [FieldOffset(0)]
+            public IntPtr lpwstr;
+        }
     }
 
     internal struct FULLPROPSPEC
