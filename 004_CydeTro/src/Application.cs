@@ -323,7 +323,7 @@ namespace CydeTro
         {
             if (ComInstance != null)
             {
-                ComInstance.InvokeComObjectMethod("RefreshFormRegionDefinition");
+                ComInstance.InvokeComObjectMethod("RefreshFormRegionDefinition", new object[] { RegionName });
             }
         }
 
