@@ -153,7 +153,7 @@ namespace CydeTro
         public string GetTemporaryFilePath()
         {
             string retVal = string.Empty;
-            retVal = System.IO.Path.GetTempPath();
+            retVal = System.IO.Path.Combine(System.IO.Path.GetTempPath(), this.FileName);
             return retVal;
         }
 
