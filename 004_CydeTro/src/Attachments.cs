@@ -90,8 +90,11 @@ namespace CydeTro
             }
             // The new item's index equals the count before adding, so the first attachment gets 0.
             attachmentInstance.Index = this.attachmentList.Count;
-            // DisplayName is required here, since ToString is called on it with no null check.
-            attachmentInstance.DisplayName = DisplayName.ToString();
+            // DisplayName is applied only when passed; null or Missing keeps the attachment's default.
+            if (null != DisplayName && DisplayName.GetType() != typeof(System.Reflection.Missing))
+            {
+                attachmentInstance.DisplayName = DisplayName.ToString();
+            }
             attachmentInstance.Parent = this;
             attachmentList.Add((IAttachment)attachmentInstance);
             return (IAttachment)attachmentInstance;
