@@ -52,6 +52,7 @@ namespace ADODB
     [ComImport]
     [Guid("00000565-0000-0010-8000-00AA006D2EA4")]
     [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _Stream
     {
         int Size

@@ -8,6 +8,7 @@ namespace CDO
     /// </summary>
     [Guid("CD000021-8B95-11D1-82DB-00C04FB1625D"), TypeIdentifier]
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IBodyPart
     {
         string ContentMediaType

@@ -7,6 +7,7 @@ namespace CDO
     /// </summary>
     [Guid("CD000023-8B95-11D1-82DB-00C04FB1625D"), TypeIdentifier]
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IBodyParts
     {
         int Count
