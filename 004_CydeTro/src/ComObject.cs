@@ -295,8 +295,8 @@ namespace CydeTro
             {
                 try
                 {
-                    returnValue = obj.GetType().InvokeMember(
-                    propertyName, getProperty, callBinder, obj, parameters);
+                    returnValue = obj.Instance.GetType().InvokeMember(
+                    propertyName, getProperty, callBinder, obj.Instance, parameters);
                 }
                 catch
                 {
@@ -467,8 +467,14 @@ namespace CydeTro
                 {
                     if (obj.GetType().GetTypeInfo().BaseType != null)
                     {
-                        returnValue = InvokeMethod(
-                          obj.GetType().GetTypeInfo().BaseType, methodName, parameters);
+                        try
+                        {
+                            returnValue = obj.GetType().GetTypeInfo().BaseType.InvokeMember(
+                              methodName, invokeMethod, callBinder, obj, parameters);
+                        }
+                        catch (MissingMethodException)
+                        {
+                        }
                     }
                 }
             }
