@@ -118,6 +118,7 @@ namespace CydeTro
                 // same file; a different name leaves the container open.
                 if (fileName.ToLower() == mailContainerClass.FileName.ToLower())
                 {
+                    mailContainerClass.Dispose();
                     mailContainerClass = null;
                 }
             }
