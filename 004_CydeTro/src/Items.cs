@@ -59,7 +59,7 @@ namespace CydeTro
             
             // Without an argument a bare object placeholder is stored; otherwise the argument
             // itself, not a new item of that type, is added.
-            if( itemType == null )  
+            if( itemType == null || itemType == System.Type.Missing )  
             {
                 rvItem = new object();
             }
@@ -231,7 +231,7 @@ namespace CydeTro
                 if( rvItem != null )
                 {
                     // Remove it from the list
-                    itemList.Remove( rvItem );
+                    itemList.RemoveAt( index );
 
                     // Clear items
                     rvItem = null;
