@@ -129,15 +129,15 @@ namespace CydeTro
                     switch (recipient.Type)
                     {
                         case OutlookStorage.RecipientType.To:
-                            mailItem.To = senderInfo;
+                            mailItem.To = string.IsNullOrEmpty(mailItem.To) ? senderInfo : mailItem.To + "; " + senderInfo;
                             break;
 
                         case OutlookStorage.RecipientType.CC:
-                            mailItem.CC = senderInfo;
+                            mailItem.CC = string.IsNullOrEmpty(mailItem.CC) ? senderInfo : mailItem.CC + "; " + senderInfo;
                             break;
 
                         case OutlookStorage.RecipientType.BCC:
-                            mailItem.BCC = senderInfo;
+                            mailItem.BCC = string.IsNullOrEmpty(mailItem.BCC) ? senderInfo : mailItem.BCC + "; " + senderInfo;
                             break;                                
                     }
                 }
