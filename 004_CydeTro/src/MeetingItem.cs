@@ -388,7 +388,7 @@ namespace CydeTro
             }
             set
             {
-                deleteAfterSubmit = false;
+                deleteAfterSubmit = value;
             }
         }
 
@@ -603,7 +603,7 @@ namespace CydeTro
             }
             internal set
             {
-                isConflict = false;
+                isConflict = value;
             }
         }
 
@@ -755,7 +755,7 @@ namespace CydeTro
             }
             set
             {
-                noAging = false;
+                noAging = value;
             }
         }
 
@@ -770,7 +770,7 @@ namespace CydeTro
             }
             set
             {
-                originatorDeliveryReportRequested = false;
+                originatorDeliveryReportRequested = value;
             }
         }
 
@@ -903,7 +903,7 @@ namespace CydeTro
             }
             set
             {
-                reminderSet = false;
+                reminderSet = value;
             }
         }
 
@@ -1018,7 +1018,7 @@ namespace CydeTro
             }
             internal set
             {
-                saved = false;
+                saved = value;
             }
         }
 
@@ -1120,7 +1120,7 @@ namespace CydeTro
             }
             internal set
             {
-                sent = false;
+                sent = value;
             }
         }
 
@@ -1211,7 +1211,7 @@ namespace CydeTro
             }
             internal set
             {
-                submitted = false;
+                submitted = value;
             }
         }
 
@@ -1226,7 +1226,7 @@ namespace CydeTro
             }
             set
             {
-                unRead = false;
+                unRead = value;
             }
         }
 
