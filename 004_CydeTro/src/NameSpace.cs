@@ -290,11 +290,11 @@ namespace CydeTro {
             folderType};
           if ((this.comInstance != null)) {
             try {
-              comObject = this.comInstance.InvokeMethod("GetSharedDefaultFolder", parametersValue);
+              comObject = this.comInstance.InvokeComObjectMethod("GetSharedDefaultFolder", parametersValue);
               if ((comObject != null)) {
-                // The new MAPIFolder has no ComInstance assigned, so it carries no values from the
-                // returned folder.
+                // The new MAPIFolder takes the returned folder as its ComInstance.
                 mapiFolder = new MAPIFolder();
+                mapiFolder.ComInstance = ((ComObject)(comObject));
               }
             }catch {
             }
@@ -327,26 +327,26 @@ namespace CydeTro {
     public void Logon([System.Runtime.InteropServices.Optional()] object Profile, [System.Runtime.InteropServices.Optional()] object Password, [System.Runtime.InteropServices.Optional()] object ShowDialog, [System.Runtime.InteropServices.Optional()] object NewSession) {
       object[] paramList = new object[4];
       if ((this.comInstance != null)) {
-        if ((Profile != null)) {
+        if (((Profile != null) && (Profile != ((object)(Missing.Value))))) {
           paramList[0] = Profile.ToString();
         }
         else {
           paramList[0] = Missing.Value;
         }
-        if ((Password != null)) {
+        if (((Password != null) && (Password != ((object)(Missing.Value))))) {
           paramList[1] = Password.ToString();
         }
         else {
           paramList[1] = Missing.Value;
         }
-        if ((ShowDialog != null)) {
+        if (((ShowDialog != null) && (ShowDialog != ((object)(Missing.Value))))) {
           // Convert.ToBoolean throws for values it cannot convert, such as a non-boolean string.
           paramList[2] = Convert.ToBoolean(ShowDialog);
         }
         else {
           paramList[2] = false;
         }
-        if ((NewSession != null)) {
+        if (((NewSession != null) && (NewSession != ((object)(Missing.Value))))) {
           paramList[3] = Convert.ToBoolean(NewSession);
         }
         else {
