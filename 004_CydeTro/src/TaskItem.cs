@@ -201,7 +201,7 @@ namespace CydeTro
 		}
 		public void Close(OlInspectorClose SaveMode)
 		{
-			ComInstance?.InvokeComObjectMethod("Close");
+			ComInstance?.InvokeComObjectMethod("Close", SaveMode);
 		}
 		public string Companies
 		{
