@@ -251,9 +251,9 @@ namespace CydeTro {
       get {
         return this.isConflictValue;
       }
-      // Like AutoResolvedWinner, the value is discarded and false is always stored.
+      // Stores the value transferred from the client.
       internal set {
-        this.isConflictValue = false;
+        this.isConflictValue = value;
       }
     }
     public IItemProperties ItemProperties {
@@ -310,9 +310,8 @@ namespace CydeTro {
       get {
         return this.noAgingValue;
       }
-      // Public setter that always stores false; assigning true has no effect.
       set {
-        this.noAgingValue = false;
+        this.noAgingValue = value;
       }
     }
     public int OutlookInternalVersion {
@@ -390,9 +389,9 @@ namespace CydeTro {
       get {
         return this.savedValue;
       }
-      // Always stores false regardless of the value transferred from the client.
+      // Stores the value transferred from the client.
       internal set {
-        this.savedValue = false;
+        this.savedValue = value;
       }
     }
     public OlSensitivity Sensitivity {
@@ -440,9 +439,9 @@ namespace CydeTro {
       get {
         return this.unReadValue;
       }
-      // Public setter that always stores false; UnRead cannot be set to true through this wrapper.
+      // Public setter that stores the assigned value.
       set {
-        this.unReadValue = false;
+        this.unReadValue = value;
       }
     }
     public IUserProperties UserProperties {
