@@ -34,7 +34,7 @@ namespace WelneVex
 			Assembly entryAssembly = Assembly.GetEntryAssembly();
 			if (entryAssembly != null)
 			{
-				copyright = entryAssembly.GetCustomAttribute<AssemblyCopyrightAttribute>().Copyright;
+				copyright = entryAssembly.GetCustomAttribute<AssemblyCopyrightAttribute>()?.Copyright ?? string.Empty;
 			}
 
 			// return something to the calling code
@@ -82,7 +82,7 @@ namespace WelneVex
 		public static string GetExecutingFilename()
 		{
 			string result = string.Empty;
-			result = Assembly.GetEntryAssembly().GetName().CodeBase.ToString();
+			result = Assembly.GetEntryAssembly().Location;
 			return result;
 		} // GetExecutingFilename
 
