@@ -131,7 +131,7 @@ namespace WelneVex
                         mainKeyName = registryKey.Name.ToString();
 
                         // cut the main key name from the keyName parameter
-                        keyName = keyName.Substring(mainKeyName.Length + 1, keyName.Length - mainKeyName.Length - 1);
+                        keyName = keyName.Length > mainKeyName.Length ? keyName.Substring(mainKeyName.Length + 1, keyName.Length - mainKeyName.Length - 1) : string.Empty;
                     }
                 }
 
