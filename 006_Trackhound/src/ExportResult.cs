@@ -144,9 +144,9 @@ namespace Trackhound
 
                     for (int cellPos = 0; cellPos < columnNumber; cellPos++)
                     {
-                        // Reads one subitem per table column, so an item with fewer subitems than
-                        // columns throws here.
-                        newRow[cellPos] = item.SubItems[cellPos].Text;
+                        // Reads one subitem per table column; missing subitems are padded with
+                        // empty strings.
+                        newRow[cellPos] = cellPos < item.SubItems.Count ? item.SubItems[cellPos].Text : string.Empty;
                     }
 
                     destinationTable.Rows.Add(newRow);
@@ -164,6 +164,7 @@ namespace Trackhound
             bool exportIsSuccesful = true;
             int tableRowCount = 0;
             int Counter = 0;
+            bool fileIsCreated = false;
             string insertSQL = string.Empty;
             string fieldOpenDelimiter = string.Empty;
             string fieldSeparator = string.Empty;
@@ -218,8 +219,17 @@ namespace Trackhound
                     // Check if the table contains any rows
                     if (tableRowCount > 0)
                     {
-                        // Create the text file with the column header (overwrite if it already exists)
-                        FileFunctions.WriteTextFile(fileName, columnHeader + "\r\n", System.Text.Encoding.Default, false);
+                        // Create the text file with the column header (overwrite if it already exists);
+                        // later tables are appended
+                        if (fileIsCreated == false)
+                        {
+                            FileFunctions.WriteTextFile(fileName, columnHeader + "\r\n", System.Text.Encoding.Default, false);
+                            fileIsCreated = true;
+                        }
+                        else
+                        {
+                            FileFunctions.AppendTextInFile(fileName, columnHeader + "\r\n", System.Text.Encoding.Default, false);
+                        }
 
                         foreach (System.Data.DataRow currentRow in currentTable.Rows)
                         {
@@ -427,16 +437,16 @@ namespace Trackhound
                                     // Close insert statement
                                     oDbCommand.CommandText = insertSQL;
                                     oDbCommand.ExecuteNonQuery();
-
-                                    // Commit transaction
-                                    if (oDbCommand.Transaction != null)
-                                    {
-                                        // Committing after each row means a row inserted before a
-                                        // later failure stays in the file.
-                                        oDbCommand.Transaction.Commit();
-                                    }
                                 }
                             }
+                        }
+
+                        // Commit transaction
+                        if (oDbCommand.Transaction != null)
+                        {
+                            // Committing once after all tables means a failure discards the
+                            // whole export.
+                            oDbCommand.Transaction.Commit();
                         }
 
                         if (oDbCommand != null)
