@@ -2023,7 +2023,7 @@ namespace Trackhound
         // ContentSearchConfigurations is keyed from 1, as filled in StartSearch. The loop ends at
         // the first active classification that does not require all expressions. The Content
         // column (index 6) is dropped only if every active classification it inspected requires
-        // all of them.
+        // all of them and no hash column follows it.
         for (int i = 0; i < SearchConfiguration.ContentSearchConfigurations.Count; i++)
         {
           if (SearchConfiguration.ContentSearchConfigurations[i + 1].IsActive)
@@ -2033,7 +2033,7 @@ namespace Trackhound
           }
         }
 
-        if (allExpressionsMustBeFound)
+        if (allExpressionsMustBeFound && !mnuGetMD5Checksum.Checked)
         {
           lvwResult.Columns.RemoveAt(6);
         }
@@ -2048,7 +2048,8 @@ namespace Trackhound
         }
       }
 
-      // The handler is added again on every call, so repeated searches attach it repeatedly.
+      // Any earlier attachment is removed first, so repeated searches keep a single handler.
+      lvwResult.ColumnClick -= new ColumnClickEventHandler(lvwResult_ColumnClick);
       lvwResult.ColumnClick += new ColumnClickEventHandler(lvwResult_ColumnClick);
 
       lvwResult.EndUpdate();
