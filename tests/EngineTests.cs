@@ -96,6 +96,7 @@ namespace Trackhound.Tests
             File.SetLastWriteTime(Path.Combine(folder, "old.txt"), new DateTime(2000, 1, 1));
             config.FileSearchPattern = "*.txt";
             config.LeaveOutFilePattern.Add("skip*");
+            config.LeaveOutFilePattern.Add("*.tx");
             config.UseFilesizeLimitation = true;
             config.FilesizeLimitationStartValue = 1;
             config.FilesizeLimitationEndValue = 100;
@@ -152,8 +153,9 @@ namespace Trackhound.Tests
             gamma.UseExclusionExpression = true;
             gamma.ExclusionExpressionList.Add("delta");
             Classify("Case", false, true, "alpha");
+            Classify("Greek", false, false, "Gamma");
             Search(folder);
-            Assert.Equal(new[] { "a.txt:Both", "a.txt:Gamma", "b.docx:Both", "c.pdf:Gamma", "d.xlsx:Both" }, hits);
+            Assert.Equal(new[] { "a.txt:Both", "a.txt:Gamma", "a.txt:Greek", "b.docx:Both", "b.docx:Greek", "c.pdf:Gamma", "c.pdf:Greek", "d.xlsx:Both" }, hits);
             Assert.Equal(new[] { "e.xls", "f.xps" }, unread);
         }
     }

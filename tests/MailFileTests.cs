@@ -22,7 +22,22 @@ namespace Trackhound.Tests
         }
 
         /// <summary>
-        /// A .msg file (compound file) with a subject, a body and one attachment by value.
+        /// Properties of a recipient or an attachment: per property its tag, flags and value.
+        /// </summary>
+        private static byte[] Properties(params uint[] values)
+        {
+            var properties = new MemoryStream();
+            properties.Write(new byte[8], 0, 8);
+            foreach (uint value in values)
+            {
+                properties.Write(System.BitConverter.GetBytes(value), 0, 4);
+            }
+            return properties.ToArray();
+        }
+
+        /// <summary>
+        /// A .msg file (compound file) with a subject, a body, two To recipients and one attachment
+        /// by value.
         /// </summary>
         internal static string MakeMsg(string folder, string subject, string body, string attachmentName, string attachmentText)
         {
@@ -35,14 +50,15 @@ namespace Trackhound.Tests
                 WriteText(root, "__substg1.0_1000001F", body);
                 WriteText(root, "__substg1.0_0C1A001F", "Sam Sender");
                 root.CreateStorage("__nameid_version1.0");
-                var attachment = root.CreateStorage("__attach_version1.0_#00000000");
-                var properties = new MemoryStream();
-                properties.Write(new byte[8], 0, 8);
-                foreach (uint value in new uint[] { 0x37050003, 6, 1, 0 })
+                foreach (string name in new[] { "Ann", "Ben" })
                 {
-                    properties.Write(System.BitConverter.GetBytes(value), 0, 4);
+                    var recipient = root.CreateStorage("__recip_version1.0_#0000000" + (name == "Ann" ? "0" : "1"));
+                    Write(recipient, "__properties_version1.0", Properties(0x0C150003, 6, 1, 0));
+                    WriteText(recipient, "__substg1.0_3001001F", name);
+                    WriteText(recipient, "__substg1.0_3003001F", name.ToLower() + "@example.org");
                 }
-                Write(attachment, "__properties_version1.0", properties.ToArray());
+                var attachment = root.CreateStorage("__attach_version1.0_#00000000");
+                Write(attachment, "__properties_version1.0", Properties(0x37050003, 6, 1, 0));
                 WriteText(attachment, "__substg1.0_3707001F", attachmentName);
                 Write(attachment, "__substg1.0_37010102", Encoding.ASCII.GetBytes(attachmentText));
             }
@@ -56,6 +72,7 @@ namespace Trackhound.Tests
             MailItem mail = new EvteTroReader().ReadMessageFromFile(msg, EvteTroReader.FileType.EMailMessageFile, true);
             Assert.Equal("Offer 2026", mail.Subject);
             Assert.Contains("offer attached", mail.Body);
+            Assert.Equal("Ann <ann@example.org>; Ben <ben@example.org>", mail.To);
             Assert.Equal(1, mail.Attachments.Count);
             Attachment attachment = (Attachment)mail.Attachments[0];
             Assert.Equal("offer.txt", attachment.FileName);

@@ -93,7 +93,7 @@ namespace Trackhound.Tests
         [Fact]
         public void LeaveOutPatternDropsMatch()
         {
-            Assert.Equal(new[] { "scan.pdf" }, SearchInbox(parameters => parameters.LeaveOutFilePattern = new List<string>() { "rep*" }));
+            Assert.Equal(new[] { "scan.pdf" }, SearchInbox(parameters => parameters.LeaveOutFilePattern = new List<string>() { "rep*", "*.pd" }));
         }
     }
 }
