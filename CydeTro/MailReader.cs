@@ -23,7 +23,7 @@ namespace CydeTro
         /// </summary>
         public MailItem ReadMailItemFromFile(string fileName, bool searchInAttachments)
         {
-            bool isMainMailItem = false;
+            bool readFailed = false;
             MailItem mailItem = null;
 
             Stream mailItemStream = null;
@@ -36,7 +36,7 @@ namespace CydeTro
             }
             catch
             {
-                isMainMailItem = true;
+                readFailed = true;
             }
             finally
             {
@@ -51,7 +51,7 @@ namespace CydeTro
             {
                 try
                 {
-                    if (isMainMailItem == false)
+                    if (readFailed == false)
                     {
                         mailItem = CopyMessageIntoMailItem(outMessage, searchInAttachments);
                         mailItem.FileName = fileName;
@@ -59,7 +59,7 @@ namespace CydeTro
                 }
                 catch
                 {
-                    isMainMailItem = true;
+                    readFailed = true;
                 }
                 finally
                 {
@@ -86,7 +86,7 @@ namespace CydeTro
         {
             int messageCounter = 0;
             string bodyText = string.Empty;
-            string senderInfo = string.Empty;
+            string recipientText = string.Empty;
             string attachmentFileName = string.Empty;
             byte[] emailContent = null;
             byte[] attachmentContent = null;
@@ -113,31 +113,31 @@ namespace CydeTro
             // there is no display name. Recipients whose result is empty are skipped.
             foreach (OutlookStorage.Recipient recipient in message.Recipients)
             {
-                senderInfo = recipient.DisplayName;
+                recipientText = recipient.DisplayName;
 
-                if (string.IsNullOrEmpty(senderInfo))
+                if (string.IsNullOrEmpty(recipientText))
                 {
-                    senderInfo = recipient.Email;
+                    recipientText = recipient.Email;
                 }
                 else
                 {
-                    senderInfo = senderInfo + " <" + recipient.Email + ">";
+                    recipientText = recipientText + " <" + recipient.Email + ">";
                 }
 
-                if (string.IsNullOrEmpty(senderInfo) == false)
+                if (string.IsNullOrEmpty(recipientText) == false)
                 {
                     switch (recipient.Type)
                     {
                         case OutlookStorage.RecipientType.To:
-                            mailItem.To = string.IsNullOrEmpty(mailItem.To) ? senderInfo : mailItem.To + "; " + senderInfo;
+                            mailItem.To = string.IsNullOrEmpty(mailItem.To) ? recipientText : mailItem.To + "; " + recipientText;
                             break;
 
                         case OutlookStorage.RecipientType.CC:
-                            mailItem.CC = string.IsNullOrEmpty(mailItem.CC) ? senderInfo : mailItem.CC + "; " + senderInfo;
+                            mailItem.CC = string.IsNullOrEmpty(mailItem.CC) ? recipientText : mailItem.CC + "; " + recipientText;
                             break;
 
                         case OutlookStorage.RecipientType.BCC:
-                            mailItem.BCC = string.IsNullOrEmpty(mailItem.BCC) ? senderInfo : mailItem.BCC + "; " + senderInfo;
+                            mailItem.BCC = string.IsNullOrEmpty(mailItem.BCC) ? recipientText : mailItem.BCC + "; " + recipientText;
                             break;                                
                     }
                 }

@@ -23,7 +23,7 @@ namespace CydeTro
         public MailItem ReadMessageFromEmlFile(string fileName, bool searchInAttachments)
         {
             string attachmentFileName = string.Empty;
-            byte[] emailContent = null;
+            byte[] attachmentContent = null;
             ADODB.Stream contentStream = null;
             CDO.Message message = null;
             CDO.IBodyPart bodyPart = null;
@@ -80,11 +80,11 @@ namespace CydeTro
                                     contentStream = bodyPart.GetDecodedContentStream();
                                     bodyPart = null;
 
-                                    emailContent = ConvertsStreamToByteArray(contentStream);
+                                    attachmentContent = ConvertsStreamToByteArray(contentStream);
 
-                                    if (emailContent != null)
+                                    if (attachmentContent != null)
                                     {
-                                        mailItem.Attachments.Add(emailContent, System.Type.Missing, System.Type.Missing, attachmentFileName);
+                                        mailItem.Attachments.Add(attachmentContent, System.Type.Missing, System.Type.Missing, attachmentFileName);
                                     }
                                     else
                                     {
@@ -124,8 +124,6 @@ namespace CydeTro
                 if (stream != null)
                 {
                     stream.Type = ADODB.StreamTypeEnum.adTypeBinary;
-
-                    emailContent = new byte[stream.Size];
 
                     emailContent = (byte[])stream.Read(stream.Size);
 
