@@ -140,7 +140,7 @@ namespace CydeTro {
         ComObject currentUserComObject = null;
         if ((this.comInstance != null)) {
           try {
-            currentUserComObject = ((ComObject)(this.comInstance.GetComObjectProperty("CurrentUser", ((object)null))));
+            currentUserComObject = this.comInstance.GetComObjectProperty("CurrentUser", ((object)null));
             if ((currentUserComObject != null)) {
               recipient = new Recipient();
               recipient.ComInstance = currentUserComObject;
@@ -202,7 +202,7 @@ namespace CydeTro {
       ComObject folderComObject = null;
       if ((this.comInstance != null)) {
         try {
-          folderComObject = ((ComObject)(this.comInstance.InvokeComObjectMethod("GetDefaultFolder", ((object)folderType))));
+          folderComObject = this.comInstance.InvokeComObjectMethod("GetDefaultFolder", ((object)folderType));
           if ((folderComObject != null)) {
             mapiFolder = new MAPIFolder();
             mapiFolder.ComInstance = folderComObject;
@@ -234,7 +234,7 @@ namespace CydeTro {
             paramsValue = new object[1];
             paramsValue[0] = entryIDFolder;
           }
-          comObject = ((ComObject)(this.comInstance.InvokeComObjectMethod("GetFolderFromID", paramsValue)));
+          comObject = this.comInstance.InvokeComObjectMethod("GetFolderFromID", paramsValue);
           if ((comObject != null)) {
             mapiFolder = new MAPIFolder();
             mapiFolder.ComInstance = comObject;
@@ -281,7 +281,7 @@ namespace CydeTro {
     /// </summary>
     public IMAPIFolder GetSharedDefaultFolder(IRecipient recipient, OlDefaultFolders folderType) {
       MAPIFolder mapiFolder = null;
-      object comObject = null;
+      ComObject comObject = null;
       object[] parametersValue = null;
       if ((this.comInstance != null)) {
         if ((recipient != null)) {
@@ -294,7 +294,7 @@ namespace CydeTro {
               if ((comObject != null)) {
                 // The new MAPIFolder takes the returned folder as its ComInstance.
                 mapiFolder = new MAPIFolder();
-                mapiFolder.ComInstance = ((ComObject)(comObject));
+                mapiFolder.ComInstance = comObject;
               }
             }catch {
             }
@@ -390,7 +390,7 @@ namespace CydeTro {
       ComObject folderComObject = null;
       if ((this.comInstance != null)) {
         try {
-          folderComObject = ((ComObject)(this.comInstance.InvokeComObjectMethod("PickFolder", ((object[])null))));
+          folderComObject = this.comInstance.InvokeComObjectMethod("PickFolder", ((object[])null));
           if ((folderComObject != null)) {
             mapiFolder = new MAPIFolder();
             mapiFolder.ComInstance = folderComObject;

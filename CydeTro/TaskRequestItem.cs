@@ -218,9 +218,7 @@ namespace CydeTro {
       TaskItem taskItem = null;
       ComObject associatedTaskComObject = null;
       if (this.ComInstance != null) {
-        // The result is cast to ComObject, so InvokeComObjectMethod must return a ComObject (or
-        // null) here or this throws InvalidCastException.
-        associatedTaskComObject = ((ComObject)(this.ComInstance.InvokeComObjectMethod("GetAssociatedTask", ((object)AddToTaskList))));
+        associatedTaskComObject = this.ComInstance.InvokeComObjectMethod("GetAssociatedTask", ((object)AddToTaskList));
         if (associatedTaskComObject != null) {
           taskItem = new TaskItem();
           // Assigning ComInstance copies the task's property values into the new wrapper.
