@@ -234,9 +234,9 @@ namespace MelteVan
         /// </summary>
         public static bool SearchContentInText(object sourceObject, string textContent)
         {
-            bool returnValue = false;
+            bool expressionIsHit = false;
             bool hitWasAccepted = false;
-            bool fileContentIsValid = false;
+            bool useCaseSensitivity = false;
             bool excludeMatchesByExpression = false;
             int indexPosition = 0;
             int foundExpressionsCounter = 0;
@@ -261,7 +261,7 @@ namespace MelteVan
                     // read a key 0.
                     currentSearchConfiguration = SearchConfiguration.ContentSearchConfigurations[i + 1];
                     classification = currentSearchConfiguration.Classification;
-                    fileContentIsValid = currentSearchConfiguration.UseCaseSensitivity;
+                    useCaseSensitivity = currentSearchConfiguration.UseCaseSensitivity;
                     foundExpressionsCounter = 0;
                     lastFoundSearchExpression = string.Empty;
                     //
@@ -271,8 +271,8 @@ namespace MelteVan
                     {
                         // Reset for each expression. The method returns whether any hit was
                         // accepted.
-                        returnValue = false;
-                        if (fileContentIsValid == true)
+                        expressionIsHit = false;
+                        if (useCaseSensitivity == true)
                         {
                             indexPosition = textContent.IndexOf(expression, 0, StringComparison.Ordinal);
                         }
@@ -293,7 +293,7 @@ namespace MelteVan
                                 // hit, not just one near the match position.
                                 foreach (string excludeExpression in currentSearchConfiguration.ExclusionExpressionList)
                                 {
-                                    if (fileContentIsValid == true)
+                                    if (useCaseSensitivity == true)
                                     {
                                         startPosition = textContent.IndexOf(excludeExpression, 0, StringComparison.Ordinal);
                                     }
@@ -311,17 +311,17 @@ namespace MelteVan
                         if (excludeMatchesByExpression == false)
                         {
                             // Die Annahme ist gültig
-                            returnValue = true;
+                            expressionIsHit = true;
 
                             // Prüfung, ob der Such(-ausdruck) schion vorher gefunden wurde
                             if (lastFoundSearchExpression == expression)
                             {
                                 // sofort wieder verwerfen
-                                returnValue = false;
+                                expressionIsHit = false;
                             }
                             lastFoundSearchExpression = expression;
 
-                            if (returnValue == true)
+                            if (expressionIsHit == true)
                             {
                                 hitWasAccepted = true;
                                 // Inhaltsangabe erstellen (ausschneiden aus dem "Fileinhalt")

@@ -111,8 +111,8 @@ namespace MelteVan
                 // 4. Encoding zuweisen
                 if (xDocument.Declaration != null)
                 {
-                    string codePage = xDocument.Declaration.Encoding;
-                    encodingValue = Encoding.GetEncoding(codePage);
+                    string encodingName = xDocument.Declaration.Encoding;
+                    encodingValue = Encoding.GetEncoding(encodingName);
                 }
             }
             catch
@@ -190,7 +190,7 @@ namespace MelteVan
             byte[] searchBuffer = new byte[0];
             string fileName = string.Empty;
             string contentValue = string.Empty;
-            string encodingName = string.Empty;
+            string classification = string.Empty;
             string contentExcerpt = string.Empty;
             string expressionFoundBefore = string.Empty;
             DateTime lastWriteTimeOfFile;
@@ -268,7 +268,7 @@ namespace MelteVan
                             // The configuration collection is indexed from one, hence the offset
                             // on the zero-based loop counter.
                             currentContentSearchCongiguration = SearchConfiguration.ContentSearchConfigurations[configurationIndex + 1];
-                            encodingName = currentContentSearchCongiguration.Classification;
+                            classification = currentContentSearchCongiguration.Classification;
                             useCaseSensitivity = currentContentSearchCongiguration.UseCaseSensitivity;
                             matchCount = 0;
                             expressionFoundBefore = string.Empty;
@@ -387,7 +387,7 @@ namespace MelteVan
                                             foundItemToWrite = new FoundItem();
 
                                             foundItemToWrite.Info = fileObject;
-                                            foundItemToWrite.Classification = encodingName;
+                                            foundItemToWrite.Classification = classification;
                                             foundItemToWrite.AllExpressionsHaveBeenFound = true;
 
                                             Common.RaiseEventContentWasFound(foundItemToWrite);
@@ -407,7 +407,7 @@ namespace MelteVan
                                         // for example position 250 in 1000 bytes gives 25.
                                         foundItemToWrite.PositionInPercent = indexOfBytesValue*100/searchBuffer.Length;
                                         foundItemToWrite.ContentExcerpt = contentExcerpt;
-                                        foundItemToWrite.Classification = encodingName;
+                                        foundItemToWrite.Classification = classification;
 
                                         Common.RaiseEventContentWasFound(foundItemToWrite);
 

@@ -52,13 +52,13 @@ namespace MelteVan {
 			int auxPositionValue = 0;
 			int auxLength = 0;
 			string physicalFilename = string.Empty;
-			string original_txt_expression = string.Empty;
+			string lastFoundSearchExpression = string.Empty;
 			string auxData = string.Empty;
 			string auxValue = string.Empty;
 			string auxClassifiaction = string.Empty;
 			string filterExpression = string.Empty;
 			string likeExpression = string.Empty;
-			string fileExtension = string.Empty;
+			string tableName = string.Empty;
 
 			DateTime originalLastWriteTime = System.DateTime.MinValue;
 			Encoding fileEncoding = System.Text.Encoding.Default;
@@ -107,7 +107,7 @@ namespace MelteVan {
 							// ContentSearchConfigurations is read with a one-based index, so j + 1
 							// runs from 1 to Count; passing j would skip the first entry and read
 							// past the last.
-							contentSearchConfigurationItem = (IContentSearchConfiguration)SearchConfiguration.ContentSearchConfigurations[j + 1];
+							contentSearchConfigurationItem = SearchConfiguration.ContentSearchConfigurations[j + 1];
 							auxClassifiaction = contentSearchConfigurationItem.Classification;
 
 							useCaseSensitivity = contentSearchConfigurationItem.UseCaseSensitivity;
@@ -124,7 +124,7 @@ namespace MelteVan {
 								// set default value for found expression
 								//
 								zaehler = 0;
-								original_txt_expression = string.Empty;
+								lastFoundSearchExpression = string.Empty;
 
 								//
 								// set case sensitivity on/off
@@ -208,10 +208,10 @@ namespace MelteVan {
 															// reported multiple times if it contains multiple
 															// expressions...
 															//
-															if (original_txt_expression == cont_expression) {
+															if (lastFoundSearchExpression == cont_expression) {
 																returnValue = false;
 															}
-															original_txt_expression = cont_expression;
+															lastFoundSearchExpression = cont_expression;
 
 															if (returnValue) {
 																auxData = string.Empty;
@@ -270,8 +270,8 @@ namespace MelteVan {
 																		foundItemObject = new FoundItem();
 																		foundItemObject.Info = fileObject;
 
-																		fileExtension = GetDataTabelName(dt, fileObject.Type);
-																		foundItemObject.SubObjectName = fileExtension;
+																		tableName = GetDataTabelName(dt, fileObject.Type);
+																		foundItemObject.SubObjectName = tableName;
 
 																		foundItemObject.Classification = auxClassifiaction;
 																		foundItemObject.AllExpressionsHaveBeenFound = true;
@@ -283,8 +283,8 @@ namespace MelteVan {
 																	foundItemObject.Info = fileObject;
 																	foundItemObject.Expression = cont_expression;
 
-																	fileExtension = GetDataTabelName(dt, fileObject.Type);
-																	foundItemObject.SubObjectName = fileExtension;
+																	tableName = GetDataTabelName(dt, fileObject.Type);
+																	foundItemObject.SubObjectName = tableName;
 
 																	foundItemObject.EncodingValue = fileEncoding;
 																	foundItemObject.ContentExcerpt = auxValue;
