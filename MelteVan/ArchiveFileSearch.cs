@@ -308,7 +308,7 @@ namespace MelteVan
             long fileSize = 0;
             String fileName = String.Empty;
             String extractPath = String.Empty;
-            String tempFileFullname = String.Empty;
+            String archiveFullname = String.Empty;
             // Start
             IFoundItem foundItem = null;
             AbortSearch = false;
@@ -334,20 +334,20 @@ namespace MelteVan
             if (archiveFile.ParentItem != null)
             {
                 extractPath = archiveFile.ExtractPath;
-                tempFileFullname = Path.Combine(extractPath, archiveFile.Name);
+                archiveFullname = Path.Combine(extractPath, archiveFile.Name);
             }
             else if (archiveFile.File != null)
             {
-                tempFileFullname = archiveFile.File.FullName;
+                archiveFullname = archiveFile.File.FullName;
             }
             else
             {
-                tempFileFullname = archiveFile.FullName;
+                archiveFullname = archiveFile.FullName;
             }
             // Strips only the last extension: "data.tar.gz" gives "data.tar", so the inner type
             // follows the remaining extension.
-            fileName = tempFileFullname.Remove(tempFileFullname.Length - Path.GetExtension(tempFileFullname).Length);
-            if (File.Exists(tempFileFullname))
+            fileName = archiveFullname.Remove(archiveFullname.Length - Path.GetExtension(archiveFullname).Length);
+            if (File.Exists(archiveFullname))
             {
                 // Exclude certain files
                 itemIsLeavedOut = false;
@@ -470,10 +470,10 @@ namespace MelteVan
                     if (!AbortSearch)
                     {
                         TarEntry entry;
-                        FileStream outStream = new FileStream(archiveFullname, FileMode.Open, FileAccess.Read);
+                        FileStream archiveStream = new FileStream(archiveFullname, FileMode.Open, FileAccess.Read);
                         try
                         {
-                            tarIn = new TarInputStream(outStream, Encoding.UTF8);
+                            tarIn = new TarInputStream(archiveStream, Encoding.UTF8);
                             while ((entry = tarIn.GetNextEntry()) != null)
                             {
                                 if (AbortSearch)
@@ -580,9 +580,9 @@ namespace MelteVan
                         {
                             // Runs whether reading ends, breaks on abort or throws, so the archive
                             // file handle is always released.
-                            if (outStream != null)
+                            if (archiveStream != null)
                             {
-                                outStream.Dispose();
+                                archiveStream.Dispose();
                             }
                         }
                     }
@@ -895,12 +895,12 @@ namespace MelteVan
                 {
                     try
                     {
-                        FileStream outStream = new FileStream(archiveFullname, FileMode.Open, FileAccess.Read);
+                        FileStream archiveStream = new FileStream(archiveFullname, FileMode.Open, FileAccess.Read);
                         try
                         {
-                            if (outStream.CanRead)
+                            if (archiveStream.CanRead)
                             {
-                                tarIn = new TarInputStream(outStream, Encoding.UTF8);
+                                tarIn = new TarInputStream(archiveStream, Encoding.UTF8);
                                 while ((tarEntry = tarIn.GetNextEntry()) != null)
                                 {
                                     if (!tarEntry.IsDirectory)
@@ -931,9 +931,9 @@ namespace MelteVan
                         }
                         finally
                         {
-                            if (outStream != null)
+                            if (archiveStream != null)
                             {
-                                outStream.Dispose();
+                                archiveStream.Dispose();
                             }
                         }
                         // Return the result

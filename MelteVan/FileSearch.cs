@@ -75,8 +75,8 @@ namespace MelteVan {
 			bool returnValue = false;
 			bool searchInSubfolders = false;
 			bool isError = false;
-			bool result = true;
-			bool result2 = true;
+			bool guiltyFileSize = true;
+			bool guiltyFileDateTime = true;
 			bool leaveOut = false;
 			bool checkLeaveOut = false;
 			string auxValue = string.Empty;
@@ -120,20 +120,20 @@ namespace MelteVan {
 
 							currentFilename = file.Name;
 
-							result = true;
+							guiltyFileSize = true;
 							if (SearchConfiguration.UseFilesizeLimitation) {
-								result = IsGuiltyFileSize(file.Length);
+								guiltyFileSize = IsGuiltyFileSize(file.Length);
 							}
 
-							result2 = true;
+							guiltyFileDateTime = true;
 							if (SearchConfiguration.UseDateTimeLimitation) {
-								result2 = IsGuiltyDateTime(file.LastWriteTime.Date);
+								guiltyFileDateTime = IsGuiltyDateTime(file.LastWriteTime.Date);
 							}
 
 							leaveOut = false;
 							if (checkLeaveOut) {
-								foreach (string lvintoken in SearchConfiguration.LeaveOutFilePattern) {
-									if (FileNameCorrespondsToPattern(currentFilename, lvintoken)) {
+								foreach (string leaveOutPattern in SearchConfiguration.LeaveOutFilePattern) {
+									if (FileNameCorrespondsToPattern(currentFilename, leaveOutPattern)) {
 										leaveOut = true;
 										break;
 									}
@@ -141,8 +141,8 @@ namespace MelteVan {
 							}
 
 							if (!leaveOut) {
-								if (result2) {
-									if (result) {
+								if (guiltyFileDateTime) {
+									if (guiltyFileSize) {
 										Common.RaiseEventFileWasFound(file);
 										returnValue = true;
 									}
@@ -209,8 +209,8 @@ namespace MelteVan {
 			DateTime testDate = SearchConfiguration.DateTimeLimitationStartValue;
 
 			// Compares whole days; a file written any time on the end date still passes.
-			if (checkDateTimeValue.CompareTo(testDate.Date) == -1 
-			    || (checkDateTimeValue.CompareTo(SearchConfiguration.DateTimeLimitationEndValue.Date)) == +1) {
+			if (checkDateTimeValue.CompareTo(testDate.Date) == (int)DateComparisonResult.Earlier 
+			    || (checkDateTimeValue.CompareTo(SearchConfiguration.DateTimeLimitationEndValue.Date)) == (int)DateComparisonResult.Later) {
 				returnValue = false;
 			}
 
