@@ -71,7 +71,6 @@ namespace MelteVan
             bool result = false;
             bool hasError = false;
             string physicalFileName = null;
-            string textToCheck = string.Empty;
             string attachmentFile = null;
             string fullText = string.Empty;
             CydeTro.EvteTroReader.FileType fileType = CydeTro.EvteTroReader.FileType.EMailStandardFile;
@@ -422,16 +421,16 @@ namespace MelteVan
             // Returns false without touching disk when file, its Info or its ParentItem is null.
             // Attachments are always extracted into Common.MainExtractPath.
             bool result = false;
-            string configPath = string.Empty;
+            string extractPath = string.Empty;
 
             if (file != null)
             {
                 if (file.Info != null)
                 {
-                    configPath = Common.MainExtractPath;
+                    extractPath = Common.MainExtractPath;
                     if (file.Info.ParentItem != null)
                     {
-                        result = ExtractFileFromMailItem(ref file, configPath);
+                        result = ExtractFileFromMailItem(ref file, extractPath);
                     }
                 }
             }
@@ -455,10 +454,6 @@ namespace MelteVan
             string mailFileName = null;
             string parentDirectory = string.Empty;
             string attachmentFileName = null;
-            string currentAttachmentFile = null;
-            string outputFile = null;
-            string attachmentFileExtension = null;
-            string attachmentFilename = null;
             FileType fileType = FileType.Undefined;
             CydeTro.EvteTroReader.FileType mailType = CydeTro.EvteTroReader.FileType.EMailStandardFile;
             CydeTro.MailItem m = null;
@@ -479,7 +474,6 @@ namespace MelteVan
                 }
                 fileType = file.Info.ParentItem.Type;
                 fileIndex = file.Info.Index;
-                attachmentFilename = file.Info.Name;
 
                 try
                 {
@@ -505,10 +499,10 @@ namespace MelteVan
 
                     if ((m != null) && (m.Attachments != null) && (m.Attachments.Count > 0))
                     {
-                        CydeTro.IAttachment y = m.Attachments[fileIndex];
-                        if (y != null)
+                        CydeTro.IAttachment attachment = m.Attachments[fileIndex];
+                        if (attachment != null)
                         {
-                            attachmentFileName = y.FileName;
+                            attachmentFileName = attachment.FileName;
                             // Path.Combine returns the second part unchanged when it is rooted,
                             // which would ignore extractPath. IsInsideDirectory below rejects that
                             // case, as well as names like "..\a.txt" that resolve above
@@ -523,7 +517,7 @@ namespace MelteVan
                                 file.Info.ExtractPath = extractPath;
 
                                 //extracting file
-                                y.SaveAsFile(attachmentFileName);
+                                attachment.SaveAsFile(attachmentFileName);
 
                                 // Success is judged by the file existing afterwards, and Size is
                                 // taken from disk rather than from the attachment metadata.

@@ -41,7 +41,7 @@ namespace MelteVan
             bool result = false;
             bool errorOccured = false;
             String filename = String.Empty;
-            String inXml = String.Empty;
+            String fullText = String.Empty;
 
             filename = fileObject.GetPhysicalFilename();
 
@@ -53,13 +53,13 @@ namespace MelteVan
                     switch (fileObject.Type)
                     {
                         case FileType.WordDocumentOpenXml:
-                            inXml = OfficeDocSearch.GetWordDocumentContent(filename);
+                            fullText = OfficeDocSearch.GetWordDocumentContent(filename);
                             break;
                         case FileType.SpreadsheetOpenXml:
-                            inXml = OfficeDocSearch.GetSpreadsheetContent(filename);
+                            fullText = OfficeDocSearch.GetSpreadsheetContent(filename);
                             break;
                         case FileType.PresentationOpenXml:
-                            inXml = OfficeDocSearch.GetPresentationContent(filename);
+                            fullText = OfficeDocSearch.GetPresentationContent(filename);
                             break;
                     }
                 }
@@ -73,7 +73,7 @@ namespace MelteVan
                     // GetSpreadsheetContent swallows its own exceptions. An unreadable spreadsheet
                     // therefore reaches this point as empty or partial text instead of raising the
                     // event.
-                    result = Common.SearchContentInString(fileObject, inXml);
+                    result = Common.SearchContentInString(fileObject, fullText);
                 }
             }
             else

@@ -23,14 +23,12 @@ namespace MelteVan
         /// </summary>
         public static bool SearchContentInFile(FileItem fileObject)
         {
-            int counter = 0;
-
             bool result = false;
             bool errorOccured = false;
 
             String filename = String.Empty;
 
-            string inXml2 = String.Empty;
+            string fullText = String.Empty;
 
             filename = fileObject.GetPhysicalFilename();
 
@@ -45,17 +43,15 @@ namespace MelteVan
                     // Loop throuh Page Text
                     foreach (List<string> linesTexts in textLinesPerPage)
                     {
-                        counter++;
-
                         // Loop through Text Lines
                         foreach (string textLine in linesTexts)
                         {
                             // Lines and pages are joined with no separator, so "Hello" then
                             // "World" becomes "HelloWorld".
-                            inXml2 += textLine;
+                            fullText += textLine;
                         }
                     }
-                    if(String.IsNullOrEmpty(inXml2))
+                    if(String.IsNullOrEmpty(fullText))
                     {
                         // An XPS with no Glyphs text is treated as an error. The search is skipped
                         // and false is returned, but no FileCouldNotRead event is raised.
@@ -66,7 +62,7 @@ namespace MelteVan
                         // File properties are appended only when page text was found and
                         // SearchInFileProperties is on. The Open XML extractors append properties
                         // regardless of that setting.
-                        inXml2 += Common.GetExtendedFileProperties(filename);
+                        fullText += Common.GetExtendedFileProperties(filename);
                     }
                 }
                 catch
@@ -76,7 +72,7 @@ namespace MelteVan
                 }
                 if (!errorOccured)
                 {
-                    result = Common.SearchContentInString(fileObject, inXml2);
+                    result = Common.SearchContentInString(fileObject, fullText);
                 }
             }
             else
