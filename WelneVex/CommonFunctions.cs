@@ -186,7 +186,7 @@ namespace WelneVex
 			Font font = null;
 
 			width = control.Width;
-			font = (Font)control.Font;
+			font = control.Font;
 
 			// Only backslashes are treated as separators, so a path using forward slashes is
 			// handled as a single file part.

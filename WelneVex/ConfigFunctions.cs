@@ -148,7 +148,7 @@ namespace WelneVex
         /// </summary>
         /// <param name="entry">The content to correct so it does not cause problem with configuration files.</param>
         /// <remarks>Uses the XmlConvert DecodeName function.</remarks>
-        private static string ConvertToXmlFormat(string entry)
+        private static string DecodeXmlContent(string entry)
         {
             if (!string.IsNullOrEmpty(entry))
             {
@@ -335,7 +335,6 @@ namespace WelneVex
         public static bool ReadBooleanAppSetting(string key)
         {
             bool returnValue = false;
-            string settingValue = string.Empty;
             returnValue = ReadBooleanAppSetting(key, false);
             return returnValue;
         }
@@ -368,7 +367,6 @@ namespace WelneVex
         public static int ReadIntAppSetting(string key)
         {
             int returnValue = 0;
-            string settingValue = string.Empty;
             returnValue = ReadIntAppSetting(key, false);
             return returnValue;
         }
@@ -555,7 +553,7 @@ namespace WelneVex
                         {
                             // Values are passed through DecodeName on the way out, the same as
                             // when they are written, so the text comes back as it was set.
-                            returnValue[key] = ConfigFunctions.ConvertToXmlFormat(returnValue[key]);
+                            returnValue[key] = ConfigFunctions.DecodeXmlContent(returnValue[key]);
                         }
                     }
                     catch
@@ -742,8 +740,8 @@ namespace WelneVex
             {
                 // Key and value are decoded before writing so text returned by GetCustomSettings
                 // can be passed back in unchanged.
-                key = ConfigFunctions.ConvertToXmlFormat(key);
-                value = ConfigFunctions.ConvertToXmlFormat(value);
+                key = ConfigFunctions.DecodeXmlContent(key);
+                value = ConfigFunctions.DecodeXmlContent(value);
                 configuration = ConfigFunctions.GetConfiguration(useMappedConfigFile);
                 if (configuration != null)
                 {
@@ -861,8 +859,8 @@ namespace WelneVex
                                 XmlNode node;
                                 foreach (string keyName in keyValuePairs.Keys)
                                 {
-                                    key = ConfigFunctions.ConvertToXmlFormat(keyName);
-                                    value = ConfigFunctions.ConvertToXmlFormat(keyValuePairs[keyName]);
+                                    key = ConfigFunctions.DecodeXmlContent(keyName);
+                                    value = ConfigFunctions.DecodeXmlContent(keyValuePairs[keyName]);
                                     // Each key is looked up separately, so a key repeated in the
                                     // collection ends with the last value written.
                                     node = ConfigFunctions.GetSingleNode(xmlDoc, ConfigFunctions.xmlRootPath + sectionName + ConfigFunctions.xmlPathSeparator + ConfigFunctions.xmlElementAdd + "[@" + ConfigFunctions.xmlAttributeKey + "='" + key + "']");
