@@ -379,11 +379,11 @@ namespace CydeTro
         public bool ReadFolder(ref MAPIFolder parentFolder, bool readSubfolder)
         {
             bool folderObjectFound = false;
-            int itemCounter = 0;
+            int subfolderCount = 0;
             string subfolderName = String.Empty;
             string pattern = string.Empty;
             MAPIFolder subFolderItem = null;
-            ComObject subFolderItem2 = null;
+            ComObject subFolderComObject = null;
             ComObject foldersObject = null;
 
             if (!this.AbortSearch)
@@ -418,27 +418,27 @@ namespace CydeTro
                 foldersObject = GetFolders(parentFolder.ComInstance);
                 if (foldersObject != null)
                 {
-                    itemCounter = foldersObject.GetPropertyIntValue(foldersObject.Instance, "Count");
+                    subfolderCount = foldersObject.GetPropertyIntValue(foldersObject.Instance, "Count");
 
-                    if (itemCounter > 0)
+                    if (subfolderCount > 0)
                     {
-                        for (int i = 0; i < itemCounter; i++)
+                        for (int i = 0; i < subfolderCount; i++)
                         {
                             // Subfolders are read by 1-based index, with Count taken once before
                             // the loop.
-                            subFolderItem2 = foldersObject.GetComObjectItem(i + 1);
-                            if (subFolderItem2 != null)
+                            subFolderComObject = foldersObject.GetComObjectItem(i + 1);
+                            if (subFolderComObject != null)
                             {
                                 // Subfolders with an empty name are neither added nor recursed
                                 // into.
-                                subfolderName = subFolderItem2.GetPropertyStringValue("Name");
+                                subfolderName = subFolderComObject.GetPropertyStringValue("Name");
                                 if (!String.IsNullOrEmpty(subfolderName))
                                 {
                                     // Each subfolder gets a wrapper added to the parent's Folders.
                                     // It is then bound to the live COM folder before recursing
                                     // into it.
                                     subFolderItem = (MAPIFolder)parentFolder.Folders.Add(subfolderName, System.Reflection.Missing.Value);
-                                    subFolderItem.ComInstance = subFolderItem2;
+                                    subFolderItem.ComInstance = subFolderComObject;
                                     if (readSubfolder)
                                     {
                                         ReadFolder(ref subFolderItem, readSubfolder);
@@ -473,7 +473,7 @@ namespace CydeTro
         public void ReadItems(MAPIFolder parentFolder)
         {
             bool fileSavedToDisk = false;
-            bool allItemsAreGuilty = true;
+            bool itemDateIsGuilty = true;
             bool itemIsGuilty = false;
             bool fileSizeIsGuilty = false;
             bool itemIsLeftOut = false;
@@ -487,7 +487,7 @@ namespace CydeTro
             string attachmentDisplayName = String.Empty;
             string filepath = String.Empty;
             string extractedFile = String.Empty;
-            string itemClassTypeName = String.Empty;
+            string dateTimePropertyName = String.Empty;
             string restrictCriteria = String.Empty;
             DateTime classDate = DateTime.MinValue;
             List<string> datetimePropertyNames = null;
@@ -633,7 +633,7 @@ namespace CydeTro
                                         //
                                         // Check if item satisfies a criteria.
                                         //
-                                        allItemsAreGuilty = true;
+                                        itemDateIsGuilty = true;
                                         // defaultItemType is only read from the folder when date
                                         // limitation is on. Otherwise it keeps its olMailItem
                                         // start value, so this per-item date check runs only for
@@ -649,20 +649,20 @@ namespace CydeTro
                                                     // check. That is "End" for appointments and
                                                     // "DueDate" for tasks, or the only name when the
                                                     // class has just one.
-                                                    itemClassTypeName = datetimePropertyNames[datetimePropertyNames.Count - 1];
-                                                    if (!String.IsNullOrEmpty(itemClassTypeName))
+                                                    dateTimePropertyName = datetimePropertyNames[datetimePropertyNames.Count - 1];
+                                                    if (!String.IsNullOrEmpty(dateTimePropertyName))
                                                     {
-                                                        classDate = itemObject.GetPropertyDateTimeValue(itemObject.Instance, itemClassTypeName);
+                                                        classDate = itemObject.GetPropertyDateTimeValue(itemObject.Instance, dateTimePropertyName);
                                                         // An item whose date falls outside the range is
                                                         // skipped for attachments, but it is still added to
                                                         // the folder below and still gets the "done" event.
-                                                        allItemsAreGuilty = IsGuiltyDateTime(classDate);
+                                                        itemDateIsGuilty = IsGuiltyDateTime(classDate);
                                                     }
                                                 }
                                             }
 
                                         }
-                                        if (allItemsAreGuilty)
+                                        if (itemDateIsGuilty)
                                         {
                                             RaiseEventItemScan(item, itemClassType, true);
                                             //
@@ -700,7 +700,6 @@ namespace CydeTro
                                                         attachmentsObject = itemObject.GetComObjectProperty("Attachments");
                                                         if (attachmentsObject != null)
                                                         {
-                                                            attachmentsCounter = 0;
                                                             attachmentsCounter = attachmentsObject.GetPropertyIntValue(attachmentsObject.Instance, "Count");
                                                             if (attachmentsCounter > 0)
                                                             {
