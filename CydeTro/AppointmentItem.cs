@@ -854,7 +854,7 @@ namespace CydeTro
                 {
                     // The exact type is compared, so only a plain byte[] is accepted and no
                     // conversion is tried.
-                    if (((dynamic)value).GetType() == typeof(byte[]))
+                    if (value.GetType() == typeof(byte[]))
                     {
                         rtfBodyValue = (byte[])value;
                     }

@@ -96,8 +96,8 @@ namespace CydeTro
                 attachmentInstance.DisplayName = DisplayName.ToString();
             }
             attachmentInstance.Parent = this;
-            attachmentList.Add((IAttachment)attachmentInstance);
-            return (IAttachment)attachmentInstance;
+            attachmentList.Add(attachmentInstance);
+            return attachmentInstance;
         }
 
         public IApplication Application { 

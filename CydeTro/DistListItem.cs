@@ -689,11 +689,11 @@ namespace CydeTro
             set
             {
                 // Convert the value to the root data type
-                if( ( dynamic )value != null )
+                if( value != null )
                 {
                     // Only a byte array is accepted; a non-null value of any other type, such as a
                     // string, is ignored and the previous body is kept.
-                    if( ((( dynamic )value).GetType()) == typeof(byte[])) 
+                    if( (value.GetType()) == typeof(byte[])) 
                     { 
                         rtfBodyValue = ( byte[] )value;
                     }
@@ -701,7 +701,7 @@ namespace CydeTro
                 else
                 {
                     // This branch is reached only for null, so it clears the stored body.
-                    rtfBodyValue = ( dynamic )value;
+                    rtfBodyValue = ( byte[] )value;
                 }
             }
         }

@@ -323,7 +323,7 @@ namespace CydeTro
         public System.Collections.IEnumerator GetEnumerator()
         {
             // Return an enumerator
-            return ((System.Collections.IEnumerator)itemList.GetEnumerator());
+            return itemList.GetEnumerator();
         }
 
         // destructor
