@@ -21,17 +21,17 @@ namespace Trackhound
         private void ItemScanStarted_Event(object sender, ItemScanArgs e)
         {
             Int32 nSize = 0;
-            String strContent, strName, strFullName, strOwner, strDate, strSize, strPath, strFileSize;
+            String strContent, strPathName, strFullName, strSubject, strDate, strSenderName, strPath, strFileSize;
             dynamic objMapiItem;
             ListViewItem objItem;
             FoundItem objFoundItem;
 
             strContent = string.Empty;
-            strName = string.Empty;
+            strPathName = string.Empty;
             strFullName = string.Empty;
-            strOwner = string.Empty;
+            strSubject = string.Empty;
             strDate = string.Empty;
-            strSize = string.Empty;
+            strSenderName = string.Empty;
             strPath = string.Empty;
             strFileSize = string.Empty;
 
@@ -55,9 +55,6 @@ namespace Trackhound
                         {
                             if (SearchConfiguration.SearchContent)
                             {
-                                // This value is overwritten by the next line before it is ever
-                                // read.
-                                strContent = objMapiItem.EntryID;
                                 strContent = this.GetPropertyStringValues(objMapiItem);
 
                                 // The content check is skipped when no property text came back. In
@@ -70,14 +67,14 @@ namespace Trackhound
                                 objFoundItem = new MelteVan.FoundItem();
                                 objFoundItem.Info = new MelteVan.FileItem();
                                 objFoundItem.Info.ParentObject = objMapiItem;
-                                GetParentObjectProperties(objFoundItem.Info, out strName, out strSize, out strOwner, out strDate, out nSize);
+                                GetParentObjectProperties(objFoundItem.Info, out strPathName, out strSenderName, out strSubject, out strDate, out nSize);
 
                                 // If the size is zero or less, the last column stays empty and no
                                 // conversion is made.
                                 if (nSize > 0)
                                     strFileSize = ConvertFileSizeToString(nSize, this.mnuShowFileSizeInKBytes.Checked);
 
-                                objItem = new ListViewItem(new[] { strName, strSize, strOwner, strFullName, strDate, strFileSize });
+                                objItem = new ListViewItem(new[] { strPathName, strSenderName, strSubject, strFullName, strDate, strFileSize });
                                 objItem.Tag = objFoundItem;
                                 objItem.ImageIndex = Convert.ToInt32(ImageListitem.Folder);
                                 // Items.Add returns the ListViewItem that was added, and the row
@@ -103,15 +100,15 @@ namespace Trackhound
         private void AttachmentScanStarted_Event(object sender, AttachmentWasFoundArgs e)
         {
             Int32 nSize = 0;
-            String strParentName, strParentSize, strParentOwner, strParentDate;
+            String strParentPathName, strParentSenderName, strParentSubject, strParentDate;
             String strName, strSize;
             ListViewItem objItem;
             FoundItem objFoundItem;
             FileItem objFound;
 
-            strParentName = string.Empty;
-            strParentSize = string.Empty;
-            strParentOwner = string.Empty;
+            strParentPathName = string.Empty;
+            strParentSenderName = string.Empty;
+            strParentSubject = string.Empty;
             strParentDate = string.Empty;
 
             strName = string.Empty;
@@ -148,7 +145,7 @@ namespace Trackhound
                         objFoundItem = new FoundItem();
                         objFoundItem.Info = objFound;
 
-                        GetParentObjectProperties(objFound, out strParentName, out strParentSize, out strParentOwner, out strParentDate, out nSize);
+                        GetParentObjectProperties(objFound, out strParentPathName, out strParentSenderName, out strParentSubject, out strParentDate, out nSize);
                         strName = objFound.Name;
 
                         // A named attachment shows its own size. With no file name, the parent's
@@ -159,10 +156,10 @@ namespace Trackhound
                         else if (nSize > 0)
                             strSize = ConvertFileSizeToString(nSize, this.mnuShowFileSizeInKBytes.Checked);
 
-                        // The column order matches the message handler: parent name, parent size,
-                        // owner, attachment name, date, size. The attachment's name goes in the
+                        // The column order matches the message handler: parent path, sender,
+                        // subject, attachment name, date, size. The attachment's name goes in the
                         // fourth column, which that handler leaves empty.
-                        objItem = new ListViewItem(new[] { strParentName, strParentSize, strParentOwner, strName, strParentDate, strSize });
+                        objItem = new ListViewItem(new[] { strParentPathName, strParentSenderName, strParentSubject, strName, strParentDate, strSize });
                         objItem.Tag = objFoundItem;
                         objItem.ImageIndex = Convert.ToInt32(ImageListitem.Folder);
                         objItem = lvwResult.Items.Add(objItem);

@@ -99,9 +99,9 @@ namespace Trackhound
 
         private void ContentWasFound_Event(object sender, ContentWasFoundArgs e)
         {
-            int myValue = 0;
-            string type = string.Empty;
-            string levelOfImportance = string.Empty;
+            int itemSize = 0;
+            string senderName = string.Empty;
+            string subject = string.Empty;
             string folderName = string.Empty;
             string name = string.Empty;
             string lastModified = string.Empty;
@@ -145,8 +145,6 @@ namespace Trackhound
                                 // For mailbox stores the name is built as "[store] [store] display
                                 // name [sub object]", one bracket per parent file, outermost chain
                                 // first as returned.
-                                folderName = e.FoundItem.Info.GetParentDirectory();
-
                                 List<string> mailboxes = e.FoundItem.Info.GetParentFilenames();
                                 foreach (var mailbox in mailboxes)
                                 {
@@ -210,15 +208,14 @@ namespace Trackhound
                     // parent chain stands in as its own top parent.
                     topParent = e.FoundItem.Info.GetTopParentItem();
                     if (topParent == null) topParent = e.FoundItem.Info;
-                    // This call overwrites folderName, including the directory set for mailbox
-                    // stores above, so the folder column always shows the top parent's value.
-                    GetParentObjectProperties(topParent, out folderName, out type,
-                        out levelOfImportance, out lastModified, out myValue);
+                    // The folder column always shows the top parent's value.
+                    GetParentObjectProperties(topParent, out folderName, out senderName,
+                        out subject, out lastModified, out itemSize);
                     // An empty name means no branch above produced one, so the size falls back to
                     // the value read from the top parent.
                     if (string.IsNullOrEmpty(name))
                     {
-                        fileSize = ConvertFileSizeToString(myValue, mnuShowFileSizeInKBytes.Checked);
+                        fileSize = ConvertFileSizeToString(itemSize, mnuShowFileSizeInKBytes.Checked);
                     }
                 }
 
@@ -226,12 +223,12 @@ namespace Trackhound
                 {
                     // The column order must match the list view columns; the classification cell
                     // is only added when that column is shown, giving nine cells instead of eight.
-                    listItem = new ListViewItem(new string[] { folderName, type, levelOfImportance,
+                    listItem = new ListViewItem(new string[] { folderName, senderName, subject,
                     name, lastModified, fileSize, classification, expression, contentExcerpt });
                 }
                 else
                 {
-                    listItem = new ListViewItem(new string[] { folderName, type, levelOfImportance,
+                    listItem = new ListViewItem(new string[] { folderName, senderName, subject,
                     name, lastModified, fileSize, expression, contentExcerpt });
                 }
                 listItem.Tag = e.FoundItem;
