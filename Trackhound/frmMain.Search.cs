@@ -24,7 +24,7 @@ namespace Trackhound
         /// <param name="languageId">Language ID (EN or DE)</param>
         private void SetLanguage(string languageId)
         {            
-            int sliderPos = 0;
+            int configurationCounter = 0;
             int selectedTabIndex = 0;
             int classificationSelectedIndex = 0;
             int splitMinimum = 0;
@@ -32,8 +32,8 @@ namespace Trackhound
             int gridDateTimeSelectedIndex = 0;
             int gridFilesizeSelectedIndex = 0;
 
-            bool checkedStateEN = false;
-            bool checkedStateDE = false;
+            bool germanMenuChecked = false;
+            bool englishMenuChecked = false;
             bool topMostState = false;
             bool showFileSizeInKBytesState = false;
             bool saveConfigurationState = false;
@@ -43,7 +43,7 @@ namespace Trackhound
             bool checkBoxSubfolderState = false;
             bool checkBoxAttachmentState = false;
             bool checkBoxSearchInContentChecked = false;
-            bool checkBoxContentExpressionsChecked = false;
+            bool checkBoxExclusionExpressionsChecked = false;
             bool checkBoxAllExpressionsChecked = false;
             bool checkBoxCaseSensitiveChecked = false;
             bool checkBoxDateTimeLimitationState = false;
@@ -72,12 +72,11 @@ namespace Trackhound
             {                
                 this.UseWaitCursor = true;
 
-                // The language menu states are captured crosswise here (German into
-                // checkedStateEN, English into checkedStateDE) and written back crosswise after
-                // the rebuild, so each menu item gets its own state again.
+                // The language menu states are captured here and written back after the rebuild,
+                // so each menu item gets its own state again.
                 selectedLanguage = languageId;
-                checkedStateEN = mnuLanguageGerman.Checked;
-                checkedStateDE = mnuLanguageEnglish.Checked;
+                germanMenuChecked = mnuLanguageGerman.Checked;
+                englishMenuChecked = mnuLanguageEnglish.Checked;
                 topMostState = mnuTopMost.Checked;
                 showFileSizeInKBytesState = mnuShowFileSizeInKBytes.Checked;
                 saveConfigurationState = mnuSaveConfiguration.Checked;
@@ -141,14 +140,14 @@ namespace Trackhound
                         // Keys start at 1 and count only items whose value is a
                         // ContentSearchConfiguration, so the keys are gap-free; the restore loop
                         // depends on that.
-                        sliderPos++;
-                        contentSearchConfigurationList.Add(sliderPos, searchConfig);
+                        configurationCounter++;
+                        contentSearchConfigurationList.Add(configurationCounter, searchConfig);
                     }
                 }
 
                 checkBoxSearchInContentChecked = chkSearchInContent.Checked;
 
-                checkBoxContentExpressionsChecked = chkUseExclusionExpressions.Checked;
+                checkBoxExclusionExpressionsChecked = chkUseExclusionExpressions.Checked;
                 checkBoxAllExpressionsChecked = chkSearchAllExpressions.Checked;
                 checkBoxCaseSensitiveChecked = chkCaseSensitive.Checked;
 
@@ -247,9 +246,9 @@ namespace Trackhound
                 {
                     // Keys were assigned from 1 upward when captured, so entry n of the loop reads
                     // key n + 1; this keeps the classification items in their original order.
-                    for (sliderPos = 0; sliderPos < contentSearchConfigurationList.Count; sliderPos++)
+                    for (configurationCounter = 0; configurationCounter < contentSearchConfigurationList.Count; configurationCounter++)
                     {
-                        searchConfig = contentSearchConfigurationList[sliderPos + 1] as ContentSearchConfiguration;
+                        searchConfig = contentSearchConfigurationList[configurationCounter + 1] as ContentSearchConfiguration;
                         if (searchConfig != null)
                         {
                             cmbClassificationItem = new CCBoxItem(searchConfig.Classification, searchConfig);
@@ -269,7 +268,7 @@ namespace Trackhound
                 this.cmbClassification.Text = classification;
                 this.cmbClassification.SelectedIndex = classificationSelectedIndex;                
 
-                this.chkUseExclusionExpressions.Checked = checkBoxContentExpressionsChecked;
+                this.chkUseExclusionExpressions.Checked = checkBoxExclusionExpressionsChecked;
                 this.chkSearchAllExpressions.Checked = checkBoxAllExpressionsChecked;
                 this.chkCaseSensitive.Checked = checkBoxCaseSensitiveChecked;
 
@@ -288,8 +287,8 @@ namespace Trackhound
                 this.splitContainer.Panel1MinSize = splitMinimum;
                 this.tabSearchOptions.SelectedIndex = selectedTabIndex;
 
-                this.mnuLanguageGerman.Checked = checkedStateEN;
-                this.mnuLanguageEnglish.Checked = checkedStateDE;
+                this.mnuLanguageGerman.Checked = germanMenuChecked;
+                this.mnuLanguageEnglish.Checked = englishMenuChecked;
                 this.mnuTopMost.Checked = topMostState;
                 this.mnuShowFileSizeInKBytes.Checked = showFileSizeInKBytesState;
                 this.mnuSaveConfiguration.Checked = saveConfigurationState;
@@ -358,7 +357,7 @@ namespace Trackhound
         /// </summary>
         private void StartSearch()
         {
-            bool pathFound = false;
+            bool pathsAreDefaultFolders = false;
 
             int foundSearchConfigurationSequence = 0;
 
@@ -366,8 +365,8 @@ namespace Trackhound
             long max = 0;
 
             string selectedPath = string.Empty;
-            string searchTerms = string.Empty;
-            string searchPath = string.Empty;
+            string resultMessage = string.Empty;
+            string searchPattern = string.Empty;
 
             DateTime dateTimeLimitationStartValue = DateTime.Now;
             DateTime dateTimeLimitationEndValue = DateTime.Now;
@@ -412,20 +411,20 @@ namespace Trackhound
                 SearchConfiguration.SearchInAttachments = chkConsiderAttachments.Checked;
 
                 // Search pattern
-                searchPath = txtPattern.Text.Trim();
+                searchPattern = txtPattern.Text.Trim();
                 // An empty pattern falls back to the default pattern; any other pattern is cleaned
                 // before use and is also added to the autocomplete history.
-                if (string.IsNullOrEmpty(searchPath))
+                if (string.IsNullOrEmpty(searchPattern))
                 {
-                    searchPath = defaultSearchPattern;
+                    searchPattern = defaultSearchPattern;
                 }
                 else
                 {
-                    searchPath = FileFunctions.CleanFilePattern(searchPath);
+                    searchPattern = FileFunctions.CleanFilePattern(searchPattern);
                 }
 
-                SearchConfiguration.FileSearchPattern = searchPath;
-                this.AddSearchPatternToAutoCompleteCustomSource(searchPath);
+                SearchConfiguration.FileSearchPattern = searchPattern;
+                this.AddSearchPatternToAutoCompleteCustomSource(searchPattern);
 
                 // Leave out file pattern
                 SearchConfiguration.LeaveOutFilePattern = null;
@@ -437,10 +436,10 @@ namespace Trackhound
                     {
                         if (item.Checked)
                         {
-                            searchPath = item.Text.Trim();
-                            if (!string.IsNullOrEmpty(searchPath))
+                            searchPattern = item.Text.Trim();
+                            if (!string.IsNullOrEmpty(searchPattern))
                             {
-                                SearchConfiguration.LeaveOutFilePattern.Add(searchPath);
+                                SearchConfiguration.LeaveOutFilePattern.Add(searchPattern);
                             }
                         }
                     }
@@ -494,7 +493,6 @@ namespace Trackhound
                 }
                               
                 // File or directory content entries
-                SearchConfiguration.SearchPathList = null;
                 SearchConfiguration.SearchPathList = new List<string>();
                                 
                 if (optPathFavorites.Checked)
@@ -504,8 +502,6 @@ namespace Trackhound
                     {
                         if (item.Checked)
                         {
-                            searchPath = item.Text;
-
                             if (item.Tag != null)
                             {
                                 selectedPath = item.Tag.ToString();
@@ -531,7 +527,7 @@ namespace Trackhound
                 if (optPathFolder.Checked)
                 {
                     // Selected drive/folder entry
-                    pathFound = true;
+                    pathsAreDefaultFolders = true;
 
                     if (cmbPathFolder.SelectedItem == null)
                     {
@@ -541,18 +537,18 @@ namespace Trackhound
                     }
 
                     KeyValuePair<int, string> item = (KeyValuePair<int, string>)cmbPathFolder.SelectedItem;
-                    int selectedIndex = item.Key;
+                    int folderKey = item.Key;
 
                     // Only the numeric key of the entry goes into the list, as text; the search
                     // loop parses it back with Int32.Parse.
-                    selectedPath = selectedIndex.ToString();
+                    selectedPath = folderKey.ToString();
 
                     SearchConfiguration.SearchPathList.Add(selectedPath);
                 }
                 else if (this.optPathAllFolders.Checked)
                 {
                     // All drive/folder entries
-                    pathFound = true;
+                    pathsAreDefaultFolders = true;
 
                     foreach (KeyValuePair<int, string> keyvaluePair in this.cmbPathFolder.Items)
                     {
@@ -622,13 +618,13 @@ namespace Trackhound
                         {
                             if (!string.IsNullOrEmpty(path))
                             {
-                                if (pathFound == false)
+                                if (pathsAreDefaultFolders == false)
                                 {
                                     // A favorite ID of the form "a|b" is split into two arguments;
                                     // only the first two parts are used.
-                                    if (path.IndexOf("|") >= 0)
+                                    if (path.IndexOf(itemIdSeparator) >= 0)
                                     {
-                                        string[] pathsFolders = path.Split("|".ToCharArray());
+                                        string[] pathsFolders = path.Split(itemIdSeparator.ToCharArray());
                                         selectedFolder = this.MapiLibraryInstance.GetFolderFromID(pathsFolders[0], pathsFolders[1]);
                                     }
                                     else
@@ -691,23 +687,23 @@ namespace Trackhound
             {
                 // This message box appears after every call, even one that was blocked because a
                 // search was already running.
-                searchTerms = ResourceManager.GetString(Resources.Key.MessageSearchAborted, "The search was canceled!") + newTextLine;
+                resultMessage = ResourceManager.GetString(Resources.Key.MessageSearchAborted, "The search was canceled!") + newTextLine;
             }
 
-            searchTerms = searchTerms + ResourceManager.GetString(Resources.Key.MessageScannedElements, "Scanned elements:", searchResultInfo.NumberOfFoundElements.ToString()) + newTextLine;
+            resultMessage = resultMessage + ResourceManager.GetString(Resources.Key.MessageScannedElements, "Scanned elements:", searchResultInfo.NumberOfFoundElements.ToString()) + newTextLine;
             // With content search on, hits and scanned files are shown separately; otherwise the
             // found files are the result.
             if (SearchConfiguration.SearchContent)
             {
-                searchTerms = searchTerms + ResourceManager.GetString(Resources.Key.MessageScannedFiles, "Scanned files:", searchResultInfo.NumberOfFoundFiles.ToString()) + newTextLine;                
-                searchTerms = searchTerms + ResourceManager.GetString(Resources.Key.MessageNumberOfSearchResults, "Number of search results:", searchResultInfo.NumberOfHits.ToString());
+                resultMessage = resultMessage + ResourceManager.GetString(Resources.Key.MessageScannedFiles, "Scanned files:", searchResultInfo.NumberOfFoundFiles.ToString()) + newTextLine;                
+                resultMessage = resultMessage + ResourceManager.GetString(Resources.Key.MessageNumberOfSearchResults, "Number of search results:", searchResultInfo.NumberOfHits.ToString());
             }
             else
             {
-                searchTerms = searchTerms + ResourceManager.GetString(Resources.Key.MessageNumberOfFilesFound, "Number of files found:", searchResultInfo.NumberOfFoundFiles.ToString());
+                resultMessage = resultMessage + ResourceManager.GetString(Resources.Key.MessageNumberOfFilesFound, "Number of files found:", searchResultInfo.NumberOfFoundFiles.ToString());
             }
 
-            MessageBox.Show(searchTerms, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(resultMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -768,7 +764,7 @@ namespace Trackhound
                 imageIndex = (int)imageType;
                 // The image list entry is copied into a new Bitmap instead of being assigned
                 // directly.
-                this.StatusLabel.Image = (Image)new Bitmap(this.imgListFiles.Images[imageIndex]);
+                this.StatusLabel.Image = new Bitmap(this.imgListFiles.Images[imageIndex]);
             }
             else
             {
@@ -870,14 +866,14 @@ namespace Trackhound
         /// <param name="e">Event arguments</param>
         private void FileWasFound_Event(object sender, FileWasFoundArgs e)
         {            
-            int i = 0;
+            int itemSize = 0;
 
             string foldername = string.Empty;            
-            string datetime = string.Empty;
+            string senderName = string.Empty;
             string filesize = string.Empty;
             string filename = string.Empty;
-            string path = string.Empty;           
-            string subject = string.Empty;
+            string subject = string.Empty;           
+            string lastWriteTime = string.Empty;
 
             ListViewItem item = null;
             
@@ -901,21 +897,13 @@ namespace Trackhound
                     }
                     else
                     {
-                        filename = e.Info.FullName;
-                        if (!string.IsNullOrEmpty(filename))
-                        {
-                            foldername = Path.GetDirectoryName(filename);
-                        }
-
                         filename = e.Info.Name;
                         filesize = this.ConvertFileSizeToString(e.Info.Size, this.mnuShowFileSizeInKBytes.Checked);
                     }
 
-                    // The out values replace foldername and the rest, so the folder name worked
-                    // out above is always overwritten.
-                    this.GetParentObjectProperties(e.Info, out foldername, out datetime, out path, out subject, out i);
+                    this.GetParentObjectProperties(e.Info, out foldername, out senderName, out subject, out lastWriteTime, out itemSize);
 
-                    item = new ListViewItem(new string[] { foldername, datetime, path, filename, subject, filesize });
+                    item = new ListViewItem(new string[] { foldername, senderName, subject, filename, lastWriteTime, filesize });
                     item.ImageIndex = Convert.ToInt32(ImageListitem.Folder);
                     // The found info is stored on the file name column, not on the row.
                     item.SubItems[Convert.ToInt32(ResultListColumns.Filename)].Tag = e.Info;
