@@ -60,7 +60,7 @@ namespace Trackhound
         /// <param name="e"></param>
         private void FileCouldNotRead_Event(object sender, FileCouldNotReadArgs e)
         {
-            int imageId = 0;
+            int itemSize = 0;
             string errorMessage = string.Empty;
             string pathname = string.Empty;
             string username = string.Empty;
@@ -87,7 +87,6 @@ namespace Trackhound
                         case FileType.KmzArchive:
                         case FileType.RarArchive:
                         case FileType.OpenDocumentFile:
-                            pathname = e.FoundItem.Info.GetParentDirectory();
                             parents = e.FoundItem.Info.GetParentFilenames();
                             foreach (string aParent in parents)
                             {
@@ -147,7 +146,7 @@ namespace Trackhound
                     out username,
                     out subject,
                     out dateTime,
-                    out imageId);
+                    out itemSize);
             }
 
             // generate list items
@@ -249,9 +248,9 @@ namespace Trackhound
 
             if (!SearchConfiguration.SearchContent)
             {
-                lvwResult.Columns.RemoveAt(8);
-                lvwResult.Columns.RemoveAt(7);
-                lvwResult.Columns.RemoveAt(6);
+                lvwResult.Columns.RemoveAt(Convert.ToInt32(ResultListColumns.Content));
+                lvwResult.Columns.RemoveAt(Convert.ToInt32(ResultListColumns.Expression));
+                lvwResult.Columns.RemoveAt(Convert.ToInt32(ResultListColumns.Classification));
             }
             else
             {
@@ -269,14 +268,14 @@ namespace Trackhound
 
                 if (searchAllExpressions)
                 {
-                    lvwResult.Columns.RemoveAt(8);
+                    lvwResult.Columns.RemoveAt(Convert.ToInt32(ResultListColumns.Content));
                 }
 
                 displayClassificationColumn = true;
                 if (SearchConfiguration.ContentSearchConfigurations.Count == 1)
                 {
                     displayClassificationColumn = false;
-                    lvwResult.Columns.RemoveAt(6);
+                    lvwResult.Columns.RemoveAt(Convert.ToInt32(ResultListColumns.Classification));
                 }
             }
 
@@ -352,7 +351,7 @@ namespace Trackhound
 
             if (!string.IsNullOrEmpty(storeId))
             {
-                entryId = entryId + "|" + storeId;
+                entryId = entryId + itemIdSeparator + storeId;
             }
             index = Convert.ToInt32(ImageListitem.Folder);
             lvwPathFavorites.AddItem2(pathName, entryId, index, checkedValue);
