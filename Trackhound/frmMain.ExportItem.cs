@@ -19,10 +19,10 @@ namespace Trackhound
             string errorMessageDetails = string.Empty;
             string createdFileName = string.Empty;
             string entryID = string.Empty;
-            string firstProperty = string.Empty;
-            string secondProperty = string.Empty;
-            string fourthProperty = string.Empty;
-            string fileName = string.Empty;
+            string pathName = string.Empty;
+            string senderName = string.Empty;
+            string lastWriteTime = string.Empty;
+            string fileExtension = string.Empty;
             string itemSubject = string.Empty;
             string messageItemDefaultExtension = string.Empty; ;
             string filter = string.Empty;
@@ -32,7 +32,7 @@ namespace Trackhound
             MessageBoxIcon messageBoxIcon = MessageBoxIcon.Asterisk;
             OlObjectClass itemObjectClass = OlObjectClass.olMail;
             OlSaveAsType saveAsType = OlSaveAsType.olMSGUnicode;
-            int actualy = 0;
+            int fileNameLength = 0;
 
             // Rows with no matching result element are skipped without any message.
             hitElement = this.GetElementFromResultlist(item);
@@ -51,10 +51,10 @@ namespace Trackhound
                 {
                     this.GetMessageItemProperties(
                         hitElement,
-                        out firstProperty,
-                        out secondProperty,
+                        out pathName,
+                        out senderName,
                         out itemSubject,
-                        out fourthProperty,
+                        out lastWriteTime,
                         out itemSize,
                         out itemObjectClass,
                         out saveAsType,
@@ -74,26 +74,26 @@ namespace Trackhound
                         createdFileName = FileFunctions.ReplaceInvalidChars(entryID);
                     }
 
-                    // fileName holds only the extension, without a dot. "msg" is the fallback when
-                    // the item reports none.
-                    fileName = messageItemDefaultExtension;
+                    // The extension is kept without a dot. "msg" is the fallback when the item
+                    // reports none.
+                    fileExtension = messageItemDefaultExtension;
 
-                    if (string.IsNullOrEmpty(fileName))
+                    if (string.IsNullOrEmpty(fileExtension))
                     {
-                        fileName = @"msg";
+                        fileExtension = @"msg";
                     }
 
                     // Length of "subject.ext": the extra 1 counts the dot. With a 252-character
                     // subject and "msg", the total is 256, so the subject is cut to 255 - 4 = 251
                     // characters and the name becomes exactly 255.
-                    actualy = createdFileName.Length + fileName.Length + 1;
+                    fileNameLength = createdFileName.Length + fileExtension.Length + 1;
 
-                    if (actualy > 255)
+                    if (fileNameLength > maxWindowsFilenameLength)
                     {
-                        createdFileName = createdFileName.Substring(0, 255 - (fileName.Length + 1));
+                        createdFileName = createdFileName.Substring(0, maxWindowsFilenameLength - (fileExtension.Length + 1));
                     }
 
-                    createdFileName = createdFileName + "." + fileName;
+                    createdFileName = createdFileName + "." + fileExtension;
 
                     // Silent mode saves straight into a per-folder subdirectory and notes the
                     // result on the row. Otherwise the user picks the target through a save
@@ -163,17 +163,17 @@ namespace Trackhound
                         {
                             pathLength = destinationFolder.Length + createdFileName.Length + 1;
 
-                            if (pathLength > 255)
+                            if (pathLength > maxWindowsFullFilenameLength)
                             {
                                 // Only the part before the last dot is shortened and the extension
                                 // is added back. If the overflow is as long as that part or
                                 // longer, nothing is left to cut and the item is marked as failed
                                 // instead.
-                                pathLength = Path.GetFileNameWithoutExtension(createdFileName).Length - (pathLength - 255);
+                                pathLength = Path.GetFileNameWithoutExtension(createdFileName).Length - (pathLength - maxWindowsFullFilenameLength);
 
                                 if (pathLength > 0)
                                 {
-                                    createdFileName = Path.GetFileNameWithoutExtension(createdFileName).Substring(0, pathLength) + "." + fileName;
+                                    createdFileName = Path.GetFileNameWithoutExtension(createdFileName).Substring(0, pathLength) + "." + fileExtension;
                                 }
                                 else
                                 {
@@ -214,11 +214,11 @@ namespace Trackhound
                                         createdFileName = Path.GetFileNameWithoutExtension(resultDestinationFilePath);
                                         // The extra 3 counts the path separator, the underscore
                                         // and the dot around the number.
-                                        pathLength = destinationFolder.Length + createdFileName.Length + number.ToString().Length + fileName.Length + 3;
+                                        pathLength = destinationFolder.Length + createdFileName.Length + number.ToString().Length + fileExtension.Length + 3;
 
-                                        if (pathLength > 255)
+                                        if (pathLength > maxWindowsFullFilenameLength)
                                         {
-                                            pathLength = createdFileName.Length - (pathLength - 255);
+                                            pathLength = createdFileName.Length - (pathLength - maxWindowsFullFilenameLength);
 
                                             // The shortened base must stay longer than the
                                             // number's digit count. Otherwise the item is marked
@@ -266,7 +266,7 @@ namespace Trackhound
                                         // resultDestinationFilePath still points at the original
                                         // file that is already there, and the File.Exists check
                                         // below skips the save.
-                                        createdFileName = createdFileName + "_" + number + "." + fileName;
+                                        createdFileName = createdFileName + "_" + number + "." + fileExtension;
 
                                         if (!File.Exists(Path.Combine(destinationFolder, createdFileName)))
                                         {
