@@ -39,7 +39,7 @@ namespace Trackhound
             int nr = 0;
             string info = string.Empty;
             string entryId = string.Empty;
-            string entryFileName = string.Empty;
+            string lastExportedEntryId = string.Empty;
             string targetFolderPath = string.Empty;
             string titleInfo = string.Empty;
             dynamic item = null;
@@ -84,7 +84,7 @@ namespace Trackhound
                                 // it, so adjacent rows for the same message are written once.
                                 // Duplicates that are not next to each other are still exported,
                                 // so the result depends on the current sort order.
-                                if (!string.IsNullOrEmpty(entryId) && entryId != entryFileName)
+                                if (!string.IsNullOrEmpty(entryId) && entryId != lastExportedEntryId)
                                 {
                                     // nr counts export attempts and feeds only the progress text.
                                     // The final dialog reports NumberOfExtractedFiles instead, so
@@ -98,7 +98,7 @@ namespace Trackhound
                                     // ExportResultListItem throws, the catch below skips this
                                     // line, and a following row with the same EntryID is tried
                                     // again.
-                                    entryFileName = entryId;
+                                    lastExportedEntryId = entryId;
                                 }
                             }
                             catch { }
@@ -300,20 +300,19 @@ namespace Trackhound
         #region Controls
 
         /// <summary>
-        /// Despite its name, disableExport is true when there are results, and then it enables the
-        /// report and export menus. Both are enabled only when the list has at least one item.
+        /// The report and export menus are enabled only when the list has at least one item.
         /// </summary>
         private void mnuFile_Click(object sender, EventArgs e)
         {
-            bool disableExport = true;
+            bool enableExport = true;
 
             if (lvwResult.Items.Count == 0)
             {
-                disableExport = false;
+                enableExport = false;
             }
 
-            mnuReport.Enabled = disableExport;
-            mnuExport.Enabled = disableExport;
+            mnuReport.Enabled = enableExport;
+            mnuExport.Enabled = enableExport;
         }
 
         private void mnuSaveAs_Click(object sender, EventArgs e)
@@ -351,10 +350,9 @@ namespace Trackhound
 
             if (!newvalue)
             {
-                // The Checked value is false in this branch, so Convert.ToInt32 gives 0, and 0 - 1
-                // = -1, which converts to true. The German item becomes checked and the English
-                // one unchecked. Clicking the item that is already checked changes nothing.
-                mnuLanguageGerman.Checked = Convert.ToBoolean(Convert.ToInt32(newvalue) - 1);
+                // The German item becomes checked and the English one unchecked. Clicking the item
+                // that is already checked changes nothing.
+                mnuLanguageGerman.Checked = true;
                 mnuLanguageEnglish.Checked = newvalue;
                 // The Tag of the menu item holds the language identifier passed to SetLanguage and
                 // must not be null.
@@ -370,9 +368,8 @@ namespace Trackhound
 
             if (!newvalue)
             {
-                // Same toggle as for German: false becomes -1, which is true, so English is
-                // checked and German unchecked.
-                this.mnuLanguageEnglish.Checked = Convert.ToBoolean(Convert.ToInt32(newvalue) - 1);
+                // Same toggle as for German: English is checked and German unchecked.
+                this.mnuLanguageEnglish.Checked = true;
                 this.mnuLanguageGerman.Checked = newvalue;
                 this.SetLanguage(this.mnuLanguageEnglish.Tag.ToString());
             }
@@ -579,15 +576,15 @@ namespace Trackhound
 
         private void contextMenuLeaveOutPattern_Opening(object sender, CancelEventArgs e)
         {
-            bool disableRemoveMenu = false;
+            bool enableRemoveMenu = false;
 
             if (!searchProcessIsActive)
             {
                 if (lvwLeaveOutFilePattern.SelectedItems.Count > 0)
                 {
-                    disableRemoveMenu = true;
+                    enableRemoveMenu = true;
                 }
-                this.mnuRemovePattern.Enabled = disableRemoveMenu;
+                this.mnuRemovePattern.Enabled = enableRemoveMenu;
             }
             else
             {
@@ -658,7 +655,7 @@ namespace Trackhound
         /// </summary>
         private void contextMenuResultList_Opening(object sender, CancelEventArgs e)
         {
-            bool disableMenuItems = false;
+            bool enableMenuItems = false;
             int selectedItems = 0;
 
             if (!searchProcessIsActive)
@@ -669,14 +666,14 @@ namespace Trackhound
 
                 if (selectedItems == 1)
                 {
-                    disableMenuItems = true;
+                    enableMenuItems = true;
                 }
 
-                this.mnuOpenFile.Enabled = disableMenuItems;
-                this.mnuSaveAsFile.Enabled = disableMenuItems;
-                this.mnuDeleteFile.Enabled = disableMenuItems;
-                this.mnuRemoveListEntry.Enabled = disableMenuItems;
-                this.mnuShowFileProperties.Enabled = disableMenuItems;
+                this.mnuOpenFile.Enabled = enableMenuItems;
+                this.mnuSaveAsFile.Enabled = enableMenuItems;
+                this.mnuDeleteFile.Enabled = enableMenuItems;
+                this.mnuRemoveListEntry.Enabled = enableMenuItems;
+                this.mnuShowFileProperties.Enabled = enableMenuItems;
             }
             else
             {

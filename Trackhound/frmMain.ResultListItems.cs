@@ -403,7 +403,7 @@ namespace Trackhound
                         iconForMessage = MessageBoxIcon.Error;
                         // Exceptions are not rethrown. Their text is appended below the general
                         // failure message.
-                        msg = ex.Message.ToString();
+                        msg = ex.Message;
                     }
 
                     // A success message replaces any detail gathered earlier. A failure always
@@ -437,9 +437,9 @@ namespace Trackhound
         {
             bool returnValue = false;
             string msg = string.Empty;
-            string pathOrFilenameCaption = string.Empty;
+            string strQuestion = string.Empty;
             string filenameOrPath = string.Empty;
-            string strMessage = string.Empty;
+            string strCaption = string.Empty;
             MessageBoxIcon iconForMessage = MessageBoxIcon.Information;
 
             if (File.Exists(fileName))
@@ -448,22 +448,22 @@ namespace Trackhound
                 {
                     // Delete the folder object of fileName
                     filenameOrPath = Path.GetDirectoryName(fileName);
-                    strMessage = ResourceManager.GetString(Resources.Key.MessageBoxCaptionDeleteFolder,
+                    strCaption = ResourceManager.GetString(Resources.Key.MessageBoxCaptionDeleteFolder,
                         "Delete folder");
                 }
                 else
                 {
                     // Delete the file object of fileName
                     filenameOrPath = fileName;
-                    strMessage = ResourceManager.GetString(Resources.Key.MessageBoxCaptionDeleteFile,
+                    strCaption = ResourceManager.GetString(Resources.Key.MessageBoxCaptionDeleteFile,
                         "Delete file");
                 }
                
-                pathOrFilenameCaption = ResourceManager.GetString(Resources.Key.QuestionMoveObjectIntoRecycleBin,
+                strQuestion = ResourceManager.GetString(Resources.Key.QuestionMoveObjectIntoRecycleBin,
                     "Are you sure to move '{PLACEHOLDER}' to the Recycle Bin?",
                     filenameOrPath);
 
-                DialogResult result = MessageBox.Show(pathOrFilenameCaption, strMessage, 
+                DialogResult result = MessageBox.Show(strQuestion, strCaption, 
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                 // No and Cancel both leave everything in place and show no message.
