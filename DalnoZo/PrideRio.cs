@@ -182,44 +182,44 @@ namespace DalnoZo
         /// </summary>
         public int FindString(string expression)
         {
-            int item = -1;
+            int index = -1;
 
-            item = FindString(expression, -1);
-            return item;
+            index = FindString(expression, -1);
+            return index;
         }
 
         public int FindString(string expression, int startIndex)
         {
-            int item = -1;
+            int index = -1;
 
             if (startIndex < -1 || startIndex > this.Items.Count)
             {
                 throw new ArgumentOutOfRangeException(argumentOutOfRangeProperty, argumentOutOfRangeException);
             }
 
-            item = dropdown.List.FindString(expression, startIndex);
-            return item;
+            index = dropdown.List.FindString(expression, startIndex);
+            return index;
         }
 
         public int FindStringExact(string expression)
         {
-            int item = -1;
+            int index = -1;
 
-            item = FindStringExact(expression, -1);
-            return item;
+            index = FindStringExact(expression, -1);
+            return index;
         }
 
         public int FindStringExact(string expression, int startIndex)
         {
-            int item = -1;
+            int index = -1;
 
             if (startIndex < -1 || startIndex > this.Items.Count)
             {
                 throw new ArgumentOutOfRangeException(argumentOutOfRangeProperty, argumentOutOfRangeException);
             }
 
-            item = dropdown.List.FindStringExact(expression, startIndex);
-            return item;
+            index = dropdown.List.FindStringExact(expression, startIndex);
+            return index;
         }
 
         #endregion

@@ -209,16 +209,16 @@ namespace Trackhound
 
       public static void CreateAppTemporaryFolder()
       {
-         int filenameLength = 0;
+         int suffixWidth = 0;
          string tempFolderName = string.Empty;
-         string strLength = string.Empty;
+         string paddedCounter = string.Empty;
          string temporaryResultPath = string.Empty;
 
          temporaryResultPath = Path.Combine(AppTemporaryFolder, 
                                             CommonFunctions.GetApplicationName());
 
          // Gives a suffix width of 3, the digit count of 999.
-         filenameLength = 999.ToString().Length;
+         suffixWidth = 999.ToString().Length;
          // Tries suffixes 001 to 998 and takes the first that does not exist, e.g.
          // "<temp>\App.001", then "App.002". If all are taken, nothing is created and the folder
          // stays unchanged.
@@ -226,9 +226,9 @@ namespace Trackhound
          {
             // Left-padding with zeros and keeping the last three digits turns 7 into "007" and 42
             // into "042".
-            strLength = "000" + pathCounter.ToString();
-            tempFolderName = temporaryResultPath + "." + strLength.Substring(strLength.Length - filenameLength, 
-                                                                             filenameLength);
+            paddedCounter = "000" + pathCounter.ToString();
+            tempFolderName = temporaryResultPath + "." + paddedCounter.Substring(paddedCounter.Length - suffixWidth, 
+                                                                             suffixWidth);
             if (!Directory.Exists(tempFolderName))
             {
                FileFunctions.CreateDirectoryIfMissing(tempFolderName);

@@ -312,12 +312,12 @@ namespace Trackhound
          int rowCount = 0;
          int rowCounter = 0;
          string createTable = string.Empty;
-         string columnName = string.Empty;
+         string columnType = string.Empty;
          string insertInto = string.Empty;
          string columns = string.Empty;
          string values = string.Empty;
          string fieldValue = string.Empty;
-         string dataSourceName = string.Empty;
+         string connectionString = string.Empty;
          char separator = ' ';
          OleDbConnection connection = null;
          OleDbTransaction transaction = null;
@@ -325,7 +325,7 @@ namespace Trackhound
 
          // Types not handled by the connection string switch give an empty string, and the open
          // then fails.
-         dataSourceName = GetConnectionString(fileType, fileName);
+         connectionString = GetConnectionString(fileType, fileName);
 
          try
          {
@@ -340,7 +340,7 @@ namespace Trackhound
             connection = new OleDbConnection();
             if (connection != null)
             {
-               connection.ConnectionString = dataSourceName;
+               connection.ConnectionString = connectionString;
                connection.Open();
                if ((connection.State == ConnectionState.Open))
                {
@@ -358,12 +358,12 @@ namespace Trackhound
                      {
                         // Every column is created as VARCHAR, and values are cut to
                         // maxDataCellValueLength to fit it.
-                        columnName = "VARCHAR";
+                        columnType = "VARCHAR";
 
                         createTable = createTable + "[" +
                                       column.ColumnName + "]" +
                                       separator.ToString() +
-                                      columnName + "," +
+                                      columnType + "," +
                                       separator.ToString();
                      }
                      // Removes the trailing comma and space left by the column loop.
@@ -480,7 +480,7 @@ namespace Trackhound
       private static string GetConnectionString(FileType fileType,
                                                 string fileName)
       {
-         string dataSourceName = string.Empty;
+         string connectionString = string.Empty;
          string dataSourceTable = string.Empty;
 
          switch (fileType)
@@ -488,7 +488,7 @@ namespace Trackhound
             case FileType.DatabaseAccessFile:
             {
                //Connection string for MDB files
-               dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
+               connectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
                                               "Data Source=\"{0}\";" +
                                               "Jet OLEDB:Engine Type=5;" +
                                               "Mode=ReadWrite;" +
@@ -499,7 +499,7 @@ namespace Trackhound
             case FileType.DatabaseAccessFileX:
             {
                //Connection string for ACCDB files
-               dataSourceName = string.Format("Provider=Microsoft.ACE.OLEDB.12.0; " +
+               connectionString = string.Format("Provider=Microsoft.ACE.OLEDB.12.0; " +
                                               "Data Source=\"{0}\";" +
                                               "Extended Properties=\"Access 12.0 Xml;HDR=YES;\"",
                                               fileName);
@@ -508,7 +508,7 @@ namespace Trackhound
             case FileType.Spreadsheet:
             {
                //Connection string for XLS files
-               dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
+               connectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
                                               "Data Source=\"{0}\";" +
                                               "Extended Properties=\"Excel 8.0;HDR=YES;\"",
                                               fileName);
@@ -517,7 +517,7 @@ namespace Trackhound
             case FileType.SpreadsheetOpenXml:
             {
                //Connection string for XLSX files
-               dataSourceName = string.Format("Provider=Microsoft.ACE.OLEDB.12.0; " +
+               connectionString = string.Format("Provider=Microsoft.ACE.OLEDB.12.0; " +
                                               "Data Source=\"{0}\";" +
                                               "Extended Properties=\"Excel 12.0 Xml;HDR=YES;\"",
                                               fileName);
@@ -526,7 +526,7 @@ namespace Trackhound
             case FileType.DatabasedBase:
             {
                //Connection string for dBASE files
-               dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
+               connectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0; " +
                                               "Data Source=\"{0}\";" +
                                               "Extended Properties=dBASE IV",
                                               Path.GetDirectoryName(fileName));
@@ -535,7 +535,7 @@ namespace Trackhound
             case FileType.Textfile:
             {
                //Connection string for TXT files (tab separated files).
-               dataSourceName = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;" +
+               connectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;" +
                                               "Data Source=\"{0}\";" +
                                               "Extended Properties=\"TEXT;HDR=YES;\"",
                                               Path.GetDirectoryName(fileName) + @"\");
@@ -543,7 +543,7 @@ namespace Trackhound
             }
          }
 
-         return dataSourceName;
+         return connectionString;
       }
 
       public delegate void ExportEventHandler(object sender, 

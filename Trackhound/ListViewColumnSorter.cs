@@ -48,11 +48,11 @@ namespace Trackhound
         /// <summary>
         /// Icon + Text Comparer object
         /// </summary>
-        private ImageTextComparer FirstObjectCompare;
+        private ImageTextComparer imageTextComparer;
         /// <summary>
         /// Checkbox + Text Comparer object
         /// </summary>
-        private CheckboxTextComparer FirstObjectCompare2;
+        private CheckboxTextComparer checkboxTextComparer;
 
         /// <summary>
         /// Sort Modifier
@@ -82,8 +82,8 @@ namespace Trackhound
             ObjectCompare = new NumberCaseInsensitiveComparer();
             // Each comparer holds its own NumberCaseInsensitiveComparer, but they all apply the
             // same text rules.
-            FirstObjectCompare = new ImageTextComparer();
-            this.FirstObjectCompare2 = new CheckboxTextComparer();
+            imageTextComparer = new ImageTextComparer();
+            this.checkboxTextComparer = new CheckboxTextComparer();
         }
 
         /// <summary>
@@ -150,13 +150,13 @@ namespace Trackhound
                     switch (this.mySortModifier)
                     {
                         case SortModifiers.SortByCheckbox:
-                            nResult = this.FirstObjectCompare2.Compare(x, y);
+                            nResult = this.checkboxTextComparer.Compare(x, y);
                             break;
                         case SortModifiers.SortByImage:
-                            nResult = this.FirstObjectCompare.Compare(x, y);
+                            nResult = this.imageTextComparer.Compare(x, y);
                             break;
                         default:
-                            nResult = this.FirstObjectCompare.Compare(x, y);
+                            nResult = this.imageTextComparer.Compare(x, y);
                             break;
                     }
                 }
