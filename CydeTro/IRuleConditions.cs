@@ -82,14 +82,10 @@ namespace CydeTro
 		[DispId(-525)]
 		object Parent{get;} 
 
-		/// <summary>
-		/// Shares DispId 12294 with Importance, SenderAddress and Subject; late-bound calls by id
-		/// cannot tell these members apart.
-		/// </summary>
-		[DispId(12294)]
+		[DispId(12306)]
 		IAddressRuleCondition RecipientAddress{get;} 
 
-		[DispId(12294)]
+		[DispId(12307)]
 		IAddressRuleCondition SenderAddress{get;} 
 
 		[DispId(12301)]
@@ -102,7 +98,7 @@ namespace CydeTro
 		[DispId(61443)]
 		INameSpace Session{get;} 
 
-		[DispId(12294)]
+		[DispId(12308)]
 		ITextRuleCondition Subject{get;} 
 
 		[DispId(12285)]

@@ -29,7 +29,7 @@ namespace CydeTro
 		[DispId(12315)]
 		bool AllowWriteAccess{get; set;} 
 
-		[DispId(12294)]
+		[DispId(12301)]
 		bool AlternateRecipientAllowed{get; set;} 
 
 		
@@ -39,7 +39,7 @@ namespace CydeTro
 		[DispId(12807)]
 		IAttachments Attachments{get;} 
 
-		[DispId(12293)]
+		[DispId(12300)]
 		bool AutoForwarded{get; set;} 
 
 		[DispId(12800)]
@@ -64,7 +64,7 @@ namespace CydeTro
 		OlObjectClass Class{get;} 
 
 		
-		[DispId(54)]
+		[DispId(56)]
 		void ClearConversationIndex();
 
 
@@ -81,10 +81,6 @@ namespace CydeTro
 		[DispId(129)]
 		IConflicts Conflicts{get;} 
 
-		/// <summary>
-		/// Shares DispId 113 with HTMLBody below, so a late-bound call by id cannot tell the two
-		/// apart.
-		/// </summary>
 		[DispId(113)]
 		string ConversationID{get;} 
 
@@ -102,11 +98,7 @@ namespace CydeTro
 		[DispId(12295)]
 		DateTime CreationTime{get;} 
 
-		/// <summary>
-		/// DispId 12294 is reused by AlternateRecipientAllowed, DownloadState and SenderName;
-		/// dispatch by id alone resolves to only one of them.
-		/// </summary>
-		[DispId(12294)]
+		[DispId(12303)]
 		DateTime DeferredDeliveryTime{get; set;} 
 
 		
@@ -173,7 +165,7 @@ namespace CydeTro
 		[DispId(0)]
 		IInspector GetInspector{get;} 
 
-		[DispId(113)]
+		[DispId(116)]
 		string HTMLBody{get; set;} 
 
 		[DispId(23)]
@@ -371,25 +363,22 @@ namespace CydeTro
 		[DispId(3603)]
 		IAccount SendUsingAccount{get; set;} 
 
-		[DispId(12291)]
+		[DispId(12292)]
 		string SenderEmailAddress{get;} 
 
 		[DispId(12309)]
 		string SenderEmailType{get;} 
 
-		[DispId(12294)]
+		[DispId(12304)]
 		string SenderName{get;} 
 
-		/// <summary>
-		/// DispId 54 is also used by ClearConversationIndex above.
-		/// </summary>
 		[DispId(54)]
 		OlSensitivity Sensitivity{get; set;} 
 
 		[DispId(12298)]
 		bool Sent{get;} 
 
-		[DispId(12296)]
+		[DispId(12307)]
 		DateTime SentOn{get;} 
 
 		[DispId(12306)]

@@ -29,7 +29,7 @@ namespace CydeTro
 		void Apply();
 
 
-		[DispId(117)]
+		[DispId(137)]
 		IAutoFormatRules AutoFormatRules{get;} 
 
 		[DispId(121)]
@@ -77,9 +77,6 @@ namespace CydeTro
 		[DispId(114)]
 		void GoToDate(DateTime Date);
 
-		/// <summary>
-		/// DispId 106 is shared with RowFont and XML; a call by id alone cannot tell them apart.
-		/// </summary>
 		[DispId(106)]
 		OlGridLineStyle GridLineStyle{get; set;} 
 
@@ -113,20 +110,13 @@ namespace CydeTro
 		 
 
 		
-		[DispId(106)]
+		[DispId(135)]
 		IViewFont RowFont{get;} 
-		/// <summary>
-		/// DispId 103 repeats GroupByFields and 102 repeats Apply on SortFields below; dispatch by
-		/// id resolves only one member in each pair.
-		/// </summary>
-		[DispId(103)]
+		[DispId(134)]
 		void Reset();
 
 
 		
-		/// <summary>
-		/// DispId 117 is also used by AutoFormatRules.
-		/// </summary>
 		[DispId(117)]
 		void Save();
 
@@ -160,7 +150,7 @@ namespace CydeTro
 		[DispId(130)]
 		bool ShowUnreadAndFlaggedMessages{get; set;} 
 
-		[DispId(102)]
+		[DispId(133)]
 		IOrderFields SortFields{get;} 
 
 
@@ -169,10 +159,7 @@ namespace CydeTro
 
 		 
 
-		/// <summary>
-		/// DispIds 101 and 100 are also used by GetTable and Columns-style members above.
-		/// </summary>
-		[DispId(101)]
+		[DispId(129)]
 		IViewFields ViewFields{get;} 
 
 		
@@ -183,7 +170,7 @@ namespace CydeTro
 		/// <summary>
 		/// XML exposes the whole view definition as one string that can be read and written.
 		/// </summary>
-		[DispId(106)]
+		[DispId(136)]
 		string XML{get; set;} 
 		 
 

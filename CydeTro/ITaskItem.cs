@@ -99,16 +99,10 @@ namespace CydeTro
 		[DispId(34081)]
 		DateTime DateCompleted{get; set;} 
 
-		/// <summary>
-		/// DispId 34083 is also given to StatusUpdateRecipients below.
-		/// </summary>
 		[DispId(34083)]
 		OlTaskDelegationState DelegationState{get;} 
 
-		/// <summary>
-		/// DispId 34086 is also given to OutlookVersion below.
-		/// </summary>
-		[DispId(34086)]
+		[DispId(34085)]
 		string Delegator{get;} 
 
 		
@@ -316,7 +310,7 @@ namespace CydeTro
 		object StatusReport();
 
 
-		[DispId(34083)]
+		[DispId(34084)]
 		string StatusUpdateRecipients{get; set;} 
 
 		[DispId(55)]
