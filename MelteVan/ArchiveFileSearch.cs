@@ -750,8 +750,8 @@ namespace MelteVan
 
         /// <summary>
         /// Unpacks the whole gzip stream into extractPath under the item name. When the parent has
-        /// no FileInfo yet, one is built from extractPath and the parent's FullName and stored on
-        /// the parent.
+        /// no FileInfo yet, one is built from the parent's ExtractPath and Name, where it was
+        /// extracted, and stored on the parent.
         /// </summary>
         private static bool ExtractFileFromGnuZip(ref IFoundItem file, String extractPath)
         {
@@ -772,8 +772,7 @@ namespace MelteVan
                 }
                 else
                 {
-                    archiveFullname = file.Info.ParentItem.FullName;
-                    archiveFullname = Path.Combine(extractPath, archiveFullname);
+                    archiveFullname = Path.Combine(file.Info.ParentItem.ExtractPath, file.Info.ParentItem.Name);
                     file.Info.ParentItem.File = new FileInfo(archiveFullname);
                 }
                 // 
@@ -936,8 +935,6 @@ namespace MelteVan
                                 archiveStream.Dispose();
                             }
                         }
-                        // Return the result
-                        result = true;
                     }
                     catch
                     {

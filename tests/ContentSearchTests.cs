@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using CydeTro;
+using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
 using MelteVan;
 using Xunit;
@@ -63,6 +64,12 @@ namespace Trackhound.Tests
                 byte[] data = Encoding.UTF8.GetBytes("hello from the zip");
                 stream.PutNextEntry(new ZipEntry("member.txt"));
                 stream.Write(data, 0, data.Length);
+                stream.PutNextEntry(new ZipEntry("docs/packed.txt.gz"));
+                using (GZipOutputStream gzip = new GZipOutputStream(stream) { IsStreamOwner = false })
+                {
+                    data = Encoding.UTF8.GetBytes("hello from the gzip in a zip folder");
+                    gzip.Write(data, 0, data.Length);
+                }
             }
             File.WriteAllText(deep, "hello from the attached mail");
             MailSearchTests.WriteMail(inbox, "plain", DateTime.Now);
@@ -103,7 +110,7 @@ namespace Trackhound.Tests
                 MelteVan.Common.ContentWasFound -= ContentFound;
             }
             hits.Sort(StringComparer.Ordinal);
-            Assert.Equal(new[] { "deep.txt", "forward", "inner.eml", "member.txt", "plain", "zipped" }, hits);
+            Assert.Equal(new[] { "deep.txt", "forward", "inner.eml", "member.txt", "packed.txt", "plain", "zipped" }, hits);
         }
     }
 }

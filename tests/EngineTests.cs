@@ -126,6 +126,13 @@ namespace Trackhound.Tests
             Assert.Equal(new[] { "data.tar", "data.tar.gz", entryName }, found);
             Assert.Equal(new[] { entryName + ":K" }, hits);
             Assert.Empty(unread);
+
+            string plainTar = Path.Combine(LibraryTests.NewFolder(), "plain.tar");
+            new TarOutputStream(File.Create(plainTar), Encoding.UTF8).Close();
+            IFoundItem missing = new FoundItem();
+            missing.Info.Name = "missing.txt";
+            missing.Info.ParentItem = new FileItem { File = new FileInfo(plainTar), Type = FileType.TarArchiveFile };
+            Assert.False(ArchiveFileSearch.ExtractFile(ref missing));
         }
 
         [Fact]
