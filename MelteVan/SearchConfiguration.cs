@@ -72,12 +72,10 @@ namespace MelteVan
         /// </summary>
         ~SearchConfiguration()
         {
-            // The finalizer clears the dictionary it holds. Any other object sharing that same
-            // instance through the getter or setter sees it emptied too, so it must not outlive
-            // this configuration.
+            // The dictionary is only let go, not cleared: the getter and setter share it with other
+            // objects, which may still use it.
             if (propContentSearchConfigurations != null)
             {
-                propContentSearchConfigurations.Clear();
                 propContentSearchConfigurations = null;
             }
         }

@@ -74,6 +74,9 @@ namespace Trackhound.Tests
             return classification;
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Dictionary<int, IContentSearchConfiguration> ClassificationsOfAnotherConfiguration() => new SearchConfiguration().ContentSearchConfigurations;
+
         private void Search(string folder)
         {
             config.SearchPathList.Add(folder);
@@ -155,12 +158,15 @@ namespace Trackhound.Tests
             File.WriteAllText(Path.Combine(folder, "e.xls"), "no OLE DB on Mono");
             File.WriteAllText(Path.Combine(folder, "f.xps"), "no XPS reader on Mono");
             config.SearchContent = true;
+            config.ContentSearchConfigurations = ClassificationsOfAnotherConfiguration();
             Classify("Both", true, false, "Alpha", "Beta");
             ContentSearchConfiguration gamma = Classify("Gamma", true, false, "Gamma");
             gamma.UseExclusionExpression = true;
             gamma.ExclusionExpressionList.Add("delta");
             Classify("Case", false, true, "alpha");
             Classify("Greek", false, false, "Gamma");
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Search(folder);
             Assert.Equal(new[] { "a.txt:Both", "a.txt:Gamma", "a.txt:Greek", "b.docx:Both", "b.docx:Greek", "c.pdf:Gamma", "c.pdf:Greek", "d.xlsx:Both" }, hits);
             Assert.Equal(new[] { "e.xls", "f.xps" }, unread);
