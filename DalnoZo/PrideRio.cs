@@ -775,8 +775,8 @@ namespace DalnoZo
             }
 
             /// <summary>
-            /// True keeps the changes and sets the combo text to the selected item. False restores
-            /// the check states saved in OnActivated.
+            /// True keeps the changes, sets the combo text to the selected item and raises
+            /// SelectionChangeCommitted. False restores the check states saved in OnActivated.
             /// </summary>
             public void CloseDropdown(bool enactChanges)
             {
@@ -787,6 +787,7 @@ namespace DalnoZo
                         comboBoxParent.SelectedIndex = -1;
                         comboBoxParent.Text = GetSelectedItemText();
                         comboBoxParent.Select(comboBoxParent.Text.Length, 0);
+                        checkedListBox_SelectionChangeCommitted(checkedListBox, EventArgs.Empty);
                     }
                     else
                     {
@@ -880,7 +881,7 @@ namespace DalnoZo
 
             private void checkedListBox_SelectionChangeCommitted(object sender, EventArgs e)
             {
-                if (comboBoxParent.SelectedItems != null)
+                if (comboBoxParent.SelectedItems != null && comboBoxParent.SelectionChangeCommitted != null)
                 {
                     comboBoxParent.SelectionChangeCommitted(sender, e);
                 }

@@ -105,6 +105,16 @@ namespace Trackhound.Tests
             classifications.SelectedIndex = 1;
             Assert.Equal("other", expressions.Text.Trim());
             Assert.False(Get<CheckBox>(form, "chkCaseSensitive").Checked);
+
+            // Enter in the opened and activated list keeps the checks, a commit of the selection.
+            int commits = 0;
+            classifications.SelectionChangeCommitted += (sender, e) => commits++;
+            form.Show();
+            typeof(ComboBox).GetMethod("OnDropDown", Members).Invoke(classifications, new object[] { EventArgs.Empty });
+            Form list = (Form)typeof(PrideRio).GetField("dropdown", Members).GetValue(classifications);
+            typeof(Form).GetMethod("OnActivated", Members).Invoke(list, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnKeyDown", Members).Invoke(list.Controls[0], new object[] { new KeyEventArgs(Keys.Return) });
+            Assert.Equal(1, commits);
             form.Dispose();
         }
 
