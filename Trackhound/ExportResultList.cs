@@ -187,8 +187,7 @@ namespace Trackhound
             }
             default:
             {
-               // All other types use single quotes and commas, with no escaping of quotes inside
-               // values.
+               // All other types use single quotes and commas; quotes inside values are doubled.
                dataDelimiter = "'";
                columnDelimiter = ",";
                break;
@@ -268,6 +267,7 @@ namespace Trackhound
                                  }
                                  default:
                                  {
+                                    data = data.Replace(dataDelimiter, dataDelimiter + dataDelimiter);
                                     break;
                                  }
                               }

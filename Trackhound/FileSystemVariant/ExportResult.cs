@@ -266,9 +266,10 @@ namespace Trackhound
                                                 // becomes a""b.
                                                 cellData = cellData.Replace(fieldOpenDelimiter, fieldOpenDelimiter + fieldOpenDelimiter);
                                                 break;
-                                            // In the comma format separators and quotes inside
-                                            // values are not changed.
+                                            // In the comma format embedded single quotes are
+                                            // doubled, so commas stay inside the quoted value.
                                             default: // comma separated / csv-file
+                                                cellData = cellData.Replace(fieldOpenDelimiter, fieldOpenDelimiter + fieldOpenDelimiter);
                                                 break;
                                         }
                                     }
