@@ -355,7 +355,7 @@ namespace MelteVan
                 {
                     foreach (String pattern in SearchConfiguration.LeaveOutFilePattern)
                     {
-                        if (FileNameCorrespondsToPattern(fileName, pattern))
+                        if (FileNameCorrespondsToPattern(Path.GetFileName(fileName), pattern))
                         {
                             itemIsLeavedOut = true;
                             break;
@@ -514,7 +514,7 @@ namespace MelteVan
                                     {
                                         foreach (String pattern in SearchConfiguration.LeaveOutFilePattern)
                                         {
-                                            if (FileNameCorrespondsToPattern(fileName, pattern))
+                                            if (FileNameCorrespondsToPattern(Path.GetFileName(fileName), pattern))
                                             {
                                                 itemIsLeavedOut = true;
                                                 break;
@@ -1171,7 +1171,8 @@ namespace MelteVan
 
         /// <summary>
         /// An empty or null pattern matches every name. A pattern that fails to build a regex
-        /// matches nothing. The regex is not anchored, so "*.txt" also matches "a.txt.bak".
+        /// matches nothing. The regex is anchored, so "*.txt" does not match "a.txt.bak"; callers
+        /// pass the bare file name, as the folder search does.
         /// </summary>
         private static bool FileNameCorrespondsToPattern(String fileName, String pattern)
         {

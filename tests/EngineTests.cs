@@ -120,9 +120,15 @@ namespace Trackhound.Tests
                 tar.PutNextEntry(entry);
                 tar.Write(data, 0, data.Length);
                 tar.CloseEntry();
+                entry = TarEntry.CreateTarEntry("docs/skip.txt");
+                entry.Size = data.Length;
+                tar.PutNextEntry(entry);
+                tar.Write(data, 0, data.Length);
+                tar.CloseEntry();
             }
             config.SearchContent = true;
             config.UseDateTimeLimitation = true;
+            config.LeaveOutFilePattern.Add("skip*");
             Classify("K", false, false, "omega");
             Search(folder);
             string entryName = Path.Combine("docs", "Bericht-\u00fc.txt");
