@@ -355,7 +355,7 @@ namespace MelteVan
                 {
                     foreach (String pattern in SearchConfiguration.LeaveOutFilePattern)
                     {
-                        if (FileNameCorrespondsToPattern(Path.GetFileName(fileName), pattern))
+                        if (FileNameCorrespondsToPattern(fileName, pattern))
                         {
                             itemIsLeavedOut = true;
                             break;
@@ -514,7 +514,7 @@ namespace MelteVan
                                     {
                                         foreach (String pattern in SearchConfiguration.LeaveOutFilePattern)
                                         {
-                                            if (FileNameCorrespondsToPattern(Path.GetFileName(fileName), pattern))
+                                            if (FileNameCorrespondsToPattern(fileName, pattern))
                                             {
                                                 itemIsLeavedOut = true;
                                                 break;
@@ -1171,8 +1171,8 @@ namespace MelteVan
 
         /// <summary>
         /// An empty or null pattern matches every name. A pattern that fails to build a regex
-        /// matches nothing. The regex is anchored, so "*.txt" does not match "a.txt.bak"; callers
-        /// pass the bare file name, as the folder search does.
+        /// matches nothing. The regex is anchored, so "*.txt" does not match "a.txt.bak", and it is
+        /// matched against the bare file name, as in the folder search.
         /// </summary>
         private static bool FileNameCorrespondsToPattern(String fileName, String pattern)
         {
@@ -1186,7 +1186,7 @@ namespace MelteVan
                     // The pattern is lowered in WildcardToRegex, so IgnoreCase is needed to match
                     // upper case names.
                     RegexOptions options = RegexOptions.IgnoreCase | RegexOptions.Compiled;
-                    Match match = Regex.Match(fileName, "^" + pattern + "$", options);
+                    Match match = Regex.Match(Path.GetFileName(fileName), "^" + pattern + "$", options);
                     result = match.Success;
                 }
                 catch

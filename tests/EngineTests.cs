@@ -115,16 +115,14 @@ namespace Trackhound.Tests
             using (var tar = new TarOutputStream(new GZipOutputStream(File.Create(Path.Combine(folder, "data.tar.gz"))), Encoding.UTF8))
             {
                 byte[] data = Encoding.UTF8.GetBytes("monthly Omega report");
-                TarEntry entry = TarEntry.CreateTarEntry("docs/Bericht-\u00fc.txt");
-                entry.Size = data.Length;
-                tar.PutNextEntry(entry);
-                tar.Write(data, 0, data.Length);
-                tar.CloseEntry();
-                entry = TarEntry.CreateTarEntry("docs/skip.txt");
-                entry.Size = data.Length;
-                tar.PutNextEntry(entry);
-                tar.Write(data, 0, data.Length);
-                tar.CloseEntry();
+                foreach (string name in new[] { "docs/Bericht-\u00fc.txt", "docs/skip.txt" })
+                {
+                    TarEntry entry = TarEntry.CreateTarEntry(name);
+                    entry.Size = data.Length;
+                    tar.PutNextEntry(entry);
+                    tar.Write(data, 0, data.Length);
+                    tar.CloseEntry();
+                }
             }
             config.SearchContent = true;
             config.UseDateTimeLimitation = true;
