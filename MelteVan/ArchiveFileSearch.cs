@@ -540,6 +540,7 @@ namespace MelteVan
                                                 foundItem.Info.FullName = fileName;
                                                 foundItem.Info.LastWriteTime = lastWriteTime;
                                                 foundItem.Info.Size = fileSize;
+                                                foundItem.Info.Type = FileTypeAnalyzer.GetFileTypeByExtension(Path.GetExtension(fileName));
                                                 foundItem.Info.ParentItem = archiveFile;
                                                 //
                                                 if (Common.SearchConfiguration.SearchContent)

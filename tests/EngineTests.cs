@@ -135,11 +135,23 @@ namespace Trackhound.Tests
             Assert.Empty(unread);
 
             string plainTar = Path.Combine(LibraryTests.NewFolder(), "plain.tar");
-            new TarOutputStream(File.Create(plainTar), Encoding.UTF8).Close();
+            using (var plain = new TarOutputStream(File.Create(plainTar), Encoding.UTF8))
+            {
+                plain.PutNextEntry(TarEntry.CreateTarEntry("a.txt"));
+                plain.CloseEntry();
+            }
             IFoundItem missing = new FoundItem();
             missing.Info.Name = "missing.txt";
             missing.Info.ParentItem = new FileItem { File = new FileInfo(plainTar), Type = FileType.TarArchiveFile };
             Assert.False(ArchiveFileSearch.ExtractFile(ref missing));
+
+            config.SearchContent = false;
+            var types = new List<FileType>();
+            EventHandler<FileWasFoundInArchiveArgs> typeOf = (sender, e) => types.Add(e.FoundItem.Info.Type);
+            ArchiveFileSearch.FileWasFoundInArchive += typeOf;
+            ArchiveFileSearch.SearchFiles(missing.Info.ParentItem);
+            ArchiveFileSearch.FileWasFoundInArchive -= typeOf;
+            Assert.Equal(FileType.Textfile, Assert.Single(types));
         }
 
         [Fact]
